@@ -89,23 +89,22 @@ namespace ZENVIREX.FENROREX.BuW.DataServices
 
     private void Window_Closed(object sender, EventArgs e)
     {
-      // cbDataItems is filled through ItemsSource with process list entries, not ComboBoxItem
-      // objects, so this check fails for those items and SelectedMaterialUri then stays null.
-      if (cbServices.SelectedItem == null || cbDataSets.SelectedItem == null || !(cbDataItems.SelectedItem is ComboBoxItem))
+      // cbDataItems is filled through ItemsSource with process list entries; its selected value
+      // is the UUID of the chosen entry.
+      if (cbServices.SelectedItem == null || cbDataSets.SelectedItem == null || cbDataItems.SelectedValue == null)
         return;
 
       var serviceUri = cbServices.SelectedItem.ToString();
       var dataSet = cbDataSets.SelectedItem.ToString();
-      var dataItem = (cbDataItems.SelectedItem as ComboBoxItem).Tag as string;
+      var dataItem = cbDataItems.SelectedValue as string;
 
       m_sSelectedMaterial = String.Format("{0}/{1}/{2}?format=html", serviceUri, dataSet, dataItem);
     }
 
     private void OnTimer(object sender, EventArgs e)
     {
-      // The dictionary is enumerated here while its entries are closed but never removed, so a
-      // completed handle is checked again on every later tick.
-      foreach (var handle in m_activeRequests.Keys)
+      // A copy of the keys is enumerated, so completed handles can be removed from the dictionary.
+      foreach (var handle in m_activeRequests.Keys.ToList())
       {
         var client = m_activeRequests[handle].Item1;
 
@@ -120,6 +119,7 @@ namespace ZENVIREX.FENROREX.BuW.DataServices
 
           // The request is closed only after its result has been read in the handler above.
           client.CloseRequest(handle);
+          m_activeRequests.Remove(handle);
           ShowProgressText("Request completed");
         }
       }
@@ -127,6 +127,10 @@ namespace ZENVIREX.FENROREX.BuW.DataServices
 
     private void button1_Click(object sender, RoutedEventArgs e)
     {
+      // Adds the text typed into the editable box to the list and selects it, so it is saved with
+      // the others on close.
+      AddAndSelectUniqueItem(cbServices, cbServices.Text);
+
       // Don't use default selection.
       if (cbServices.SelectedIndex == -1)
       {
@@ -134,10 +138,6 @@ namespace ZENVIREX.FENROREX.BuW.DataServices
 
         return;
       }
-
-      // Adds the text typed into the editable box to the list, so it is saved with the others on
-      // close.
-      AddAndSelectUniqueItem(cbServices, cbServices.Text);
 
       using (new WaitCursor())
       {

@@ -309,5 +309,89 @@ namespace ZENVIREX.FENROREX.BuW.DataServices.ILCD.Data
     public string href { get; set; }
   }
 
+  /// <summary>
+  /// The unit group of a flow property, named by its default unit.
+  /// </summary>
+  [XmlType(AnonymousType = true, Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI/FlowProperty")]
+  public class flowPropertyUnitGroup
+  {
+    public string defaultUnit { get; set; }
+
+    [XmlElement(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI")]
+    public reference reference { get; set; }
+  }
+
+  #endregion
+
+  #region Flow
+
+  [XmlType(AnonymousType = true, Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI/Flow")]
+  [XmlRoot(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI/Flow", IsNullable = false)]
+  public class flow
+  {
+    [XmlElement(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI")]
+    public string uuid { get; set; }
+
+    [XmlElement(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI")]
+    public string dataSetVersion { get; set; }
+
+    [XmlElement(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI")]
+    public name name { get; set; }
+  }
+
+  #endregion
+
+  #region Unit Group
+
+  [XmlType(AnonymousType = true, Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI/UnitGroup")]
+  [XmlRoot(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI/UnitGroup", IsNullable = false)]
+  public class unitGroup
+  {
+    [XmlElement(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI")]
+    public string uuid { get; set; }
+
+    [XmlElement(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI")]
+    public string dataSetVersion { get; set; }
+
+    [XmlElement(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI")]
+    public name name { get; set; }
+  }
+
+  #endregion
+
+  #region Source
+
+  [XmlType(AnonymousType = true, Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI/Source")]
+  [XmlRoot(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI/Source", IsNullable = false)]
+  public class source
+  {
+    [XmlElement(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI")]
+    public string uuid { get; set; }
+
+    [XmlElement(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI")]
+    public string dataSetVersion { get; set; }
+
+    [XmlElement(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI")]
+    public name name { get; set; }
+  }
+
+  #endregion
+
+  #region Contact
+
+  [XmlType(AnonymousType = true, Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI/Contact")]
+  [XmlRoot(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI/Contact", IsNullable = false)]
+  public class contact
+  {
+    [XmlElement(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI")]
+    public string uuid { get; set; }
+
+    [XmlElement(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI")]
+    public string dataSetVersion { get; set; }
+
+    [XmlElement(Namespace = "http://www.ilcd-network.org/ILCD/ServiceAPI")]
+    public name name { get; set; }
+  }
+
   #endregion
 }
