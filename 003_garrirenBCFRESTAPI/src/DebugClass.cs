@@ -1,12 +1,6 @@
 using System;
 using System.Collections.Generic;
-using garriren.BCF_API.v1.Public.Topics;
 using garriren.BCF_API.v1.Public.Information_Services;
-using garriren.BCF_API.v1.Public.Projects;
-using garriren.BCF_API.v1.Public.Snapshots;
-using garriren.BCF_API.v1.Public.Documents;
-using garriren.BCF_API.v1.Public.Users;
-using garriren.BCF_API.Objects;
 using Newtonsoft.Json;
 
 namespace garriren.BCF_REST_API

@@ -1,5 +1,4 @@
 using garriren.BCF_API.v1.Public.Information_Services;
-using garriren.BCF_API.v1.Public.Projects;
 using garriren.BCF_REST_API.REST;
 using Newtonsoft.Json;
 using System;

@@ -1,4 +1,3 @@
-using garriren.Core;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -9,6 +9,8 @@ using garriren.BCF_API.v1.Project_Services.BCF_Services.Comment;
 
 namespace garriren.BCF_REST_API.API.ProjectServices.BCF_Services
 {
+    using project_GET = garriren.BCF_API.v1.Project_Services.project_GET;
+
     /// <summary>
     /// Deletes a topic even though the method is named Get. Here an empty or whitespace body means
     /// success, in contrast to comment_DELETE, which expects a comment back.

@@ -8,6 +8,8 @@ using garriren.BCF_API.v1.Project_Services.BCF_Services;
 
 namespace garriren.BCF_REST_API.API.ProjectServices.BCF_Services
 {
+    using project_GET = garriren.BCF_API.v1.Project_Services.project_GET;
+
     /// <summary>
     /// Creates a topic in a project and returns the topic parsed from the server response. On
     /// failure it returns null and sets ErrorMessage.

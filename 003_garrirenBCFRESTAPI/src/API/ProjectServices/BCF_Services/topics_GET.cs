@@ -9,6 +9,8 @@ using garriren.BCF_API.v1.Project_Services.BCF_Services;
 
 namespace garriren.BCF_REST_API.API.ProjectServices.BCF_Services
 {
+    using project_GET = garriren.BCF_API.v1.Project_Services.project_GET;
+
     /// <summary>
     /// Lists the topics of a project. The overloads, the query building and the tag rules match
     /// documents_GET.

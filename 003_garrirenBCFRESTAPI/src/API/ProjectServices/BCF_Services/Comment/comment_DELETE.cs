@@ -9,6 +9,8 @@ using garriren.BCF_API.v1.Project_Services.BCF_Services.Comment;
 
 namespace garriren.BCF_REST_API.API.ProjectServices.BCF_Services.Comment
 {
+    using project_GET = garriren.BCF_API.v1.Project_Services.project_GET;
+
     /// <summary>
     /// Deletes a comment even though the method is named Get. A response that parses as a comment
     /// counts as success, and ErrorMessage is then null.

@@ -9,6 +9,8 @@ using garriren.BCF_API.v1.Project_Services.BCF_Services.Comment;
 
 namespace garriren.BCF_REST_API.API.ProjectServices.BCF_Services.Comment
 {
+    using project_GET = garriren.BCF_API.v1.Project_Services.project_GET;
+
     /// <summary>
     /// Posts a new comment to a topic and returns the comment as the server stored it. On any
     /// failure it returns null and sets ErrorMessage.

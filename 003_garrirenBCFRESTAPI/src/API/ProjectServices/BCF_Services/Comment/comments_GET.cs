@@ -10,6 +10,8 @@ using garriren.BCF_API.v1.Project_Services.BCF_Services.Comment;
 
 namespace garriren.BCF_REST_API.API.ProjectServices.BCF_Services.Comment
 {
+    using project_GET = garriren.BCF_API.v1.Project_Services.project_GET;
+
     /// <summary>
     /// Lists the comments of one topic. All the shorter overloads forward to the last one, passing
     /// 0 for paging, null for sorting and filtering, and null as the client tag when they take

@@ -10,6 +10,8 @@ using garriren.BCF_API.v1.Project_Services.BCF_Services.Document;
 
 namespace garriren.BCF_REST_API.API.ProjectServices.BCF_Services.Document
 {
+    using project_GET = garriren.BCF_API.v1.Project_Services.project_GET;
+
     /// <summary>
     /// Uploads one file as a raw octet stream, with the file name passed in Content-Disposition. It
     /// returns a one-item list on success and null on failure.

@@ -10,6 +10,8 @@ using garriren.BCF_API.v1.Project_Services.BCF_Services.Document;
 
 namespace garriren.BCF_REST_API.API.ProjectServices.BCF_Services.Document
 {
+    using project_GET = garriren.BCF_API.v1.Project_Services.project_GET;
+
     /// <summary>
     /// Lists the documents of a project. The overloads, the URL query rules and the tag handling
     /// are the same as in comments_GET.
