@@ -1,5 +1,14 @@
 using System;
+using System.Linq;
 using System.Threading;
+using garriren.BCF_REST_API.API.ProjectServices;
+using garriren.BCF_REST_API.API.ProjectServices.BCF_Services;
+using garriren.BCF_REST_API.API.ProjectServices.BCF_Services.Comment;
+using garriren.BCF_REST_API.API.ProjectServices.BCF_Services.Viewpoint;
+using garriren.BCF_REST_API.BCFServer;
+using garriren.BCF_REST_API.REST;
+using Newtonsoft.Json;
+using Data = garriren.BCF_API.v1.Project_Services;
 using ZENVIREX.FENROREX.BuW.DataServiceInterfaces;
 using ZENVIREX.FENROREX.BuW.DataServices;
 
@@ -13,8 +22,11 @@ namespace Example
       {
         case "ilcd" when args.Length == 3:
           return Ilcd(args[1], args[2]);
+        case "bcf" when args.Length == 2 || args.Length == 5:
+          return Bcf(args[1], args.Skip(2).ToArray());
         default:
           Console.WriteLine("Usage: Example.exe ilcd <service URL> <filter>");
+          Console.WriteLine("       Example.exe bcf <server URL> [<client id> <client secret> <refresh token>]");
           return 1;
       }
     }
@@ -49,6 +61,60 @@ namespace Example
       Console.WriteLine("Name: {0}", dataSet.Name);
       Console.WriteLine("UUID: {0}", dataSet.UUID);
       return 0;
+    }
+
+    /// <summary>
+    /// Signs in from the sign-in stored for the server, refreshes the tokens, lists the projects and
+    /// creates a topic with a comment and a viewpoint with a snapshot in the first one. A client id,
+    /// secret and refresh token given on the command line are stored first.
+    /// </summary>
+    static int Bcf(string url, string[] signIn)
+    {
+      if (signIn.Length == 3)
+        StoreSignIn(url, signIn[0], signIn[1], signIn[2]);
+
+      var api = API.LoadAPIFromSettings(url.TrimEnd('/')) ?? new API(url);
+      api.Startup();
+      var oauth = api.OAuth2Information;
+      oauth.RefreshTokens();
+
+      var projects = projects_GET.Get(oauth, out var error);
+      if (projects == null)
+      {
+        Console.WriteLine(error);
+        return 1;
+      }
+      foreach (var p in projects)
+        Console.WriteLine("Project {0}: {1}", p.project_id, p.name);
+
+      var project = projects.FirstOrDefault() ?? project_POST.Get(api, new Data.project_POST { name = "Example project" });
+      var topic = topic_POST.Get(oauth, project, new Data.BCF_Services.topic_POST { title = "Door too narrow" });
+      comment_POST.Get(oauth, project, topic, new Data.BCF_Services.Comment.comment_POST { status = "Open", comment = "Widen to 1.01 m" });
+      var viewpoint = viewpoint_POST.Get(oauth, project, topic, new Data.BCF_Services.Viewpoint.viewpoint_POST());
+      snapshot_PUT.Get(oauth, project, topic, viewpoint, new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A }, "png");
+
+      foreach (var t in topics_GET.Get(oauth, project))
+      {
+        Console.WriteLine("Topic {0}: {1} ({2}, {3})", t.guid, t.title, t.creation_author, t.creation_date);
+        foreach (var c in comments_GET.Get(oauth, project, t))
+          Console.WriteLine("  Comment {0}: [{1}] {2}", c.guid, c.status, c.comment);
+        foreach (var v in viewpoints_GET.Get(oauth, project, t))
+          Console.WriteLine("  Viewpoint {0}: snapshot of {1} bytes", v.guid, v.snapshot == null ? 0 : snapshot_GET.Get(oauth, v).Length);
+      }
+      return 0;
+    }
+
+    /// <summary>
+    /// Stores a sign-in issued before (client and refresh token) the way the library keeps its
+    /// sign-ins: as a saved server whose OAuth2 information holds them.
+    /// </summary>
+    static void StoreSignIn(string url, string clientId, string clientSecret, string refreshToken)
+    {
+      var oauth = JsonConvert.DeserializeObject<OAuth2>(JsonConvert.SerializeObject(new { _ServerURL = url.TrimEnd('/'), _ClientIdentifier = clientId, _ClientSecret = clientSecret, _RefreshToken = refreshToken }));
+      oauth.RefreshTokens();
+      var api = new API(url);
+      api.OAuth2Information = oauth;
+      api.Save();
     }
 
     static IntPtr Wait(IIlcdServiceClient client, IntPtr handle)
