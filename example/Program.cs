@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using garriren.BCF_REST_API.API.ProjectServices;
@@ -22,10 +23,13 @@ namespace Example
       {
         case "ilcd" when args.Length == 3:
           return Ilcd(args[1], args[2]);
+        case "energyplus" when args.Length == 2:
+          return EnergyPlus(args[1]);
         case "bcf" when args.Length == 2 || args.Length == 5:
           return Bcf(args[1], args.Skip(2).ToArray());
         default:
           Console.WriteLine("Usage: Example.exe ilcd <service URL> <filter>");
+          Console.WriteLine("       Example.exe energyplus <folder>");
           Console.WriteLine("       Example.exe bcf <server URL> [<client id> <client secret> <refresh token>]");
           return 1;
       }
@@ -60,6 +64,39 @@ namespace Example
       Console.WriteLine("Data Set Version: {0}", dataSet.Version);
       Console.WriteLine("Name: {0}", dataSet.Name);
       Console.WriteLine("UUID: {0}", dataSet.UUID);
+      return 0;
+    }
+
+    /// <summary>
+    /// Writes an EnergyPlus input file with the basic records and a gas boiler, and a weather file
+    /// for Karlsruhe with one summer day of hourly values, into the folder.
+    /// </summary>
+    static int EnergyPlus(string folder)
+    {
+      Directory.CreateDirectory(folder);
+
+      var idf = new EnergyPlusWriter(Path.Combine(folder, "model.idf"), new EnergyPlusParams());
+      idf.writeBasicSimulationParams();
+      idf.writeRunPeriodFullYear();
+      idf.writeDefaultGroundTemperature();
+      idf.writeDefaultGroundReflection();
+      idf.writeWeatherFileDays();
+      idf.writeGlobalGeometryRules();
+      idf.writeBoiler(true, 0, 0.95, EnergyPlusWriter.BOILER_FUEL_TYPE.NaturalGas);
+      idf.writeOutput("Output:Variable,*,Boiler Heating Rate,Hourly");
+      idf.close();
+
+      var epw = new EnergyPlusWeatherDataWriter(Path.Combine(folder, "site.epw"), 49.0069, 8.4037, 115, 1, "Karlsruhe", "BW", "DEU");
+      for (int hour = 1; hour <= 24; hour++)
+      {
+        // A clear summer day: 15 to 29 degrees, radiation between 6 and 21 o'clock.
+        double daylight = Math.Max(0, Math.Sin(Math.PI * (hour - 6) / 15));
+        double temperature = 22 - 7 * Math.Cos(Math.PI * (hour - 3) / 12);
+        epw.writeDataRecord(2026, 6, 21, hour, temperature, 2.5, 60, 2, 650 * daylight, 120 * daylight, 330);
+      }
+      epw.close();
+
+      Console.WriteLine("Wrote " + Path.Combine(folder, "model.idf") + " and " + Path.Combine(folder, "site.epw"));
       return 0;
     }
 

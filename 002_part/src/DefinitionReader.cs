@@ -1,4 +1,3 @@
-using ClassDiagram;
 using System;
 using System.Xml;
 

@@ -142,6 +142,86 @@ unsafe internal partial class GMLReader : IDisposable
     }
 
     /// <summary>
+    /// Scans the content of the current element up to the end tag endTag, as readCGI_NumericRange
+    /// does. The text of a principalValue child becomes the value's principal value.
+    /// </summary>
+    protected void readCGI_NumericValue(CGI_NumericValue* pObj, String endTag)
+    {
+        Boolean success = m_validReader.Read();
+        if (success)
+        {
+            do
+            {
+                if (m_validReader.NodeType == XmlNodeType.Element)
+                {
+                    if (m_validReader.LocalName.CompareTo("principalValue") == 0)
+                    {
+                        // ReadString stops on the child's end tag, so the loop goes on after it.
+                        pObj->setPrincipalValue(XmlConvert.ToDouble(m_validReader.ReadString().Trim()));
+                    }
+                }
+                else if (m_validReader.NodeType == XmlNodeType.EndElement)
+                {
+                    if (m_validReader.Name.CompareTo(endTag) == 0)
+                        break;
+                }
+            }
+            while (m_validReader.Read());
+        }
+    }
+
+    /// <summary>
+    /// Same scan as readCGI_NumericValue; the text of a value child becomes the term.
+    /// </summary>
+    protected void readCGI_TermValue(CGI_TermValue* pObj, String endTag)
+    {
+        Boolean success = m_validReader.Read();
+        if (success)
+        {
+            do
+            {
+                if (m_validReader.NodeType == XmlNodeType.Element)
+                {
+                    if (m_validReader.LocalName.CompareTo("value") == 0)
+                    {
+                        pObj->setValue(m_validReader.ReadString().Trim());
+                    }
+                }
+                else if (m_validReader.NodeType == XmlNodeType.EndElement)
+                {
+                    if (m_validReader.Name.CompareTo(endTag) == 0)
+                        break;
+                }
+            }
+            while (m_validReader.Read());
+        }
+    }
+
+    /// <summary>
+    /// Gives the complex the SRS name and dimension of the enclosing geometry and scans its content
+    /// up to the end tag gmlTag. Its member geometries are passed over.
+    /// </summary>
+    protected void readElement(GeometricComplex* pGeometricComplex, String gmlTag, NativeLayouts.cw* srsNameP, int srsDimensionP)
+    {
+        pGeometricComplex->setSrsName(srsNameP);
+        pGeometricComplex->setSrsDimension(srsDimensionP);
+
+        Boolean success = m_validReader.Read();
+        if (success)
+        {
+            do
+            {
+                if (m_validReader.NodeType == XmlNodeType.EndElement)
+                {
+                    if (m_validReader.Name.CompareTo(gmlTag) == 0)
+                        break;
+                }
+            }
+            while (m_validReader.Read());
+        }
+    }
+
+    /// <summary>
     /// Always returns a newly created complex, filled by readElement with the given SRS name and
     /// dimension.
     /// </summary>

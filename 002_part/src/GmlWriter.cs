@@ -133,6 +133,30 @@ unsafe internal partial class GMLWriter : IDisposable
 
     }
 
+    /// <summary>
+    /// True when writeFeature has written the feature already.
+    /// </summary>
+    protected Boolean getIsWritten(Feature* pFeatureP)
+    {
+        return featuresWritten != null && featuresWritten.ContainsKey((IntPtr)pFeatureP);
+    }
+
+    /// <summary>
+    /// Writes the feature as an element named by its class, with its gml:id, and records it in
+    /// featuresWritten, so that it is written once.
+    /// </summary>
+    protected void writeFeature(Feature* pFeatureP, int level)
+    {
+        if (featuresWritten == null)
+            featuresWritten = new Hashtable();
+        featuresWritten[(IntPtr)pFeatureP] = true;
+
+        writer.WriteStartElement(pFeatureP->getKlassenName());
+        writer.WriteAttributeString("id", "http://www.opengis.net/gml", pFeatureP->getGmlId());
+        writer.WriteEndElement();
+        anzObjWrite++;
+    }
+
 	#region IDisposable Member
 
 	protected virtual void Dispose(bool disposing)
