@@ -838,6 +838,8 @@ namespace garriren.BCF_REST_API.REST
         #region Private properties
 
         private string[] _HTTPBasicCredentials;
+        // Perform_POST sends the same request with its own method.
+        protected string _HTTPMethod = "PUT";
 
         #endregion
 
@@ -997,7 +999,7 @@ namespace garriren.BCF_REST_API.REST
             {
                 // Create HTTPWebRequest
                 HttpWebRequest Request = (HttpWebRequest)WebRequest.Create(URL);
-                Request.Method = "PUT";
+                Request.Method = _HTTPMethod;
 
                 #region Authorization
                 if (OAuth2Info != null)
