@@ -63,7 +63,6 @@ namespace Stubs.Bcf
         readonly Dictionary<string, List<JObject>> m_documents = new Dictionary<string, List<JObject>>();
         readonly Dictionary<string, List<JObject>> m_comments = new Dictionary<string, List<JObject>>();
         readonly Dictionary<string, List<JObject>> m_viewpoints = new Dictionary<string, List<JObject>>();
-        readonly Dictionary<string, byte[]> m_documentFiles = new Dictionary<string, byte[]>();
         readonly Dictionary<string, Snapshot> m_snapshots = new Dictionary<string, Snapshot>();
 
         /// <summary>The version_id that /version answers.</summary>
@@ -269,7 +268,6 @@ namespace Stubs.Bcf
                         throw new BcfError(400, "A document needs a Content-Disposition header with its filename.");
                     }
                     JObject document = new JObject { ["guid"] = Guid.NewGuid().ToString(), ["filename"] = fileName.Groups[1].Value };
-                    m_documentFiles[(string)document["guid"]] = body;
                     Under(m_documents, path[2]).Add(document);
                     return Json(document, 201);
             }
