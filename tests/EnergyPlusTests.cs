@@ -125,6 +125,9 @@ namespace Tests
       Assert.Equal("DATA PERIODS,1,1,Data,Monday, 1/ 1,12/31", lines[7]);
 
       var night = lines[8].Split(',');
+      Assert.Equal(35, night.Length);
+      // Missing values of precipitable water, aerosol optical depth, snow depth, days since snowfall.
+      Assert.Equal(new[] { "999", "0.999", "999", "99" }, night.Skip(28).Take(4));
       Assert.Equal(new[] { "2026", "6", "21", "1", "0" }, night.Take(5));
       Assert.Equal("-2.5", night[6]);
       Assert.Equal("80", night[8]);

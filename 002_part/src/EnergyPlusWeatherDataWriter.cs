@@ -145,7 +145,7 @@ public class EnergyPlusWeatherDataWriter : IDisposable
         line += "9,";
 
         line += "999999999,";
-        line += ",999,0.999,";
+        line += "999,0.999,";
         line += "999,";
         line += "99,0.000,0.0,0.0";
 
