@@ -1,4 +1,4 @@
-// Stand-in for the host program's native classes (documents, views, status bar, progress, SVG, plan and GML schema types) and MFC/ATL, which can't be had: plain structs with the members part 002 calls.
+// Stand-in for the host program's native classes (documents, views, status bar, progress, day schedule, SVG, display, plan and GML schema and dictionary types) and MFC/ATL, which can't be had: plain structs with the members part 002 calls.
 using System;
 using System.Runtime.InteropServices;
 
@@ -19,6 +19,30 @@ public unsafe struct CreateCityGMLBuildingSolid_BoundarySurfaces { }
 public unsafe struct CreateLandXMLGeometry
 {
     public IfcDB.Populationi* pCurentDB;
+}
+public enum DICTIONARY_ENTRY_TYPE
+{
+    GML_DICTIONARY_ENTRY, HIERARCHICAL_CODE_LIST
+}
+public struct Darstellung
+{
+    public enum DARSTELLUNG
+    {
+        FLAECHENDARSTELLUNG, LINIENDARSTELLUNG, PUNKTDARSTELLUNG
+    }
+}
+/// <summary>
+/// A day schedule leads with its day type, which Module1.DayScheduleTypeToString reads.
+/// </summary>
+public struct DaySchedule
+{
+    public DAY_TYPE m_dayType;
+
+    public enum DAY_TYPE
+    {
+        WeekDays, WeekEnds, Holidays, Alldays, SummerDesignDay, WinterDesignDay,
+        Sunday, Monday, Tuesday, Wednesday, Thursday, Friday, Saturday, CustomDay1, CustomDay2
+    }
 }
 public unsafe struct FeatureFilter { }
 public unsafe struct FlaechenDarstellung { }
@@ -62,6 +86,13 @@ public unsafe struct SvgPath { }
 public unsafe struct SvgRect { }
 public unsafe struct SvgText { }
 public unsafe struct SvgVisualisierung { }
+public struct SvgGeometry
+{
+    public enum SVG_GEOMETRY_TYPE
+    {
+        SG_PATH, SG_CIRCLE, SG_RECT, SG_TEXT
+    }
+}
 public unsafe struct TypeDefinition { }
 public unsafe struct TypeDefinitions { }
 public unsafe struct cBrowserNotifyEx

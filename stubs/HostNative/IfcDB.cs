@@ -45,6 +45,13 @@ namespace IfcDB
         public unsafe struct IntAttr { }
     }
     public unsafe struct GBXML_CoefficientOfUtilization { }
+    public enum GML_SCHEMA_TYPE
+    {
+        CITY_GML_0_4_0, CITY_GML_1_0, CITY_GML_2_0,
+        XPLAN_GML_2_0, XPLAN_GML_3_0, XPLAN_GML_4_0, XPLAN_GML_4_1, XPLAN_GML_5_0, XPLAN_GML_5_1,
+        XPLAN_GML_5_2, XPLAN_GML_5_3, XPLAN_GML_5_4, XPLAN_GML_6_0,
+        GNDE_GML_1_0, GEO_SCI_ML_2_0, NAS_GML_6_0, ALKIS_GML_6_0, ATKIS_GML_6_0
+    }
     public unsafe struct GeometricComplex
     {
         public void setSrsDimension(int p0) { }
