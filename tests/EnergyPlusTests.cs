@@ -96,6 +96,35 @@ namespace Tests
       }
     }
 
+    // Reaches the protected keyword lookup of the devices' design level.
+    class DevicesKeyword : EnergyPlusWriter
+    {
+      public DevicesKeyword(string file) : base(file, new EnergyPlusParams()) { }
+
+      public string Of(DEVICES_SPEC_TYPE specType) { return getDevicesSpecTypeString(specType); }
+    }
+
+    [Fact]
+    public void AbsoluteDevicesAreAnEquipmentLevel()
+    {
+      using (var writer = new DevicesKeyword(Path.Combine(m_folder, "devices.idf")))
+        Assert.Equal("EquipmentLevel", writer.Of(EnergyPlusWriter.DEVICES_SPEC_TYPE.Absolute));
+    }
+
+    [Fact]
+    public void DisposeWithoutCloseKeepsWhatWasWritten()
+    {
+      var idf = Path.Combine(m_folder, "using.idf");
+      using (var writer = new EnergyPlusWriter(idf, new EnergyPlusParams()))
+        writer.writeGlobalGeometryRules();
+      Assert.Contains("Counterclockwise", File.ReadAllText(idf));
+
+      var epw = Path.Combine(m_folder, "using.epw");
+      using (var writer = new EnergyPlusWeatherDataWriter(epw, 49, 8, 100, 1, "A", "B", "C"))
+        writer.writeDataRecord(2026, 6, 21, 1, 10, 2, 80, 8, 0, 0, 300);
+      Assert.Equal(9, File.ReadAllLines(epw).Length);
+    }
+
     [Fact]
     public void RoughnessNamesBothWays()
     {

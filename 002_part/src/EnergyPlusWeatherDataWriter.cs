@@ -55,6 +55,7 @@ public class EnergyPlusWeatherDataWriter : IDisposable
 
     private void cleanup()
     {
+        m_writer.Dispose();
     }
 
     /// <summary>

@@ -141,7 +141,7 @@ public partial class EnergyPlusWriter : IDisposable
 
     /// <summary>
     /// Resets the once-only schedule flags and opens the output at once. The file then stays open
-    /// until close() is called.
+    /// until close() or Dispose is called.
     /// </summary>
     public EnergyPlusWriter(string ifdDatei, EnergyPlusParams pEnergyPlusParams)
     {
@@ -157,11 +157,11 @@ public partial class EnergyPlusWriter : IDisposable
 
     private void cleanup()
     {
+        m_writer.Dispose();
     }
 
     /// <summary>
-    /// Only close() flushes and releases the file. Dispose runs the empty cleanup() and leaves the
-    /// writer open, so callers must call close().
+    /// Flushes and releases the file, as Dispose does through cleanup().
     /// </summary>
     public void close()
     {
@@ -534,7 +534,7 @@ public partial class EnergyPlusWriter : IDisposable
         switch (specType)
         {
             case DEVICES_SPEC_TYPE.Absolute:
-                return "LightingLevel";
+                return "EquipmentLevel";
             case DEVICES_SPEC_TYPE.WattsPerArea:
                 return "Watts/Area";
             case DEVICES_SPEC_TYPE.WattsPerPerson:
