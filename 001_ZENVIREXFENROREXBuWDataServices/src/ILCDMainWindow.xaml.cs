@@ -89,6 +89,9 @@ namespace ZENVIREX.FENROREX.BuW.DataServices
 
     private void Window_Closed(object sender, EventArgs e)
     {
+      // A closed window polls no more requests.
+      m_dispatcherTimer.Stop();
+
       // cbDataItems is filled through ItemsSource with process list entries; its selected value
       // is the UUID of the chosen entry.
       if (cbServices.SelectedItem == null || cbDataSets.SelectedItem == null || cbDataItems.SelectedValue == null)

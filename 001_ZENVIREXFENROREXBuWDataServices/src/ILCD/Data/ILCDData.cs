@@ -40,14 +40,13 @@ namespace ZENVIREX.FENROREX.BuW.DataServices.ILCD.Data
     public contact[] contact { get; set; }
 
     /// <summary>
-    /// Paging attributes are qualified with the ServiceAPI namespace; startIndex as a byte holds
-    /// only 0 to 255, and a larger value fails deserialization.
+    /// Paging attributes are qualified with the ServiceAPI namespace.
     /// </summary>
     [XmlAttribute(Form = XmlSchemaForm.Qualified)]
     public ushort totalSize { get; set; }
 
     [XmlAttribute(Form = XmlSchemaForm.Qualified)]
-    public byte startIndex { get; set; }
+    public ushort startIndex { get; set; }
 
     [XmlAttribute(Form = XmlSchemaForm.Qualified)]
     public ushort pageSize { get; set; }
