@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
 using garriren.BCF_REST_API.API.ProjectServices;
 using garriren.BCF_REST_API.API.ProjectServices.BCF_Services;
 using garriren.BCF_REST_API.API.ProjectServices.BCF_Services.Comment;
@@ -86,16 +88,52 @@ namespace Tests
     }
 
     [Fact]
+    public void StartupWithAGivenClientPairChecksTheVersionAndSavesOnEveryChange()
+    {
+      var api = new API(m_url, "given-id", "given-secret");
+      m_server.VersionId = "2.0";
+      Assert.Throws<NotImplementedException>(() => api.Startup("state"));
+
+      m_server.VersionId = "1.0";
+      api.Startup("state");
+      Assert.Equal("given-id", api.AppClientID);
+      Assert.Equal("given-secret", api.AppClientSecret);
+
+      api.AppClientSecret = "new-secret";
+      Assert.Equal("new-secret", API.LoadAPIFromSettings(m_url).AppClientSecret);
+    }
+
+    [Fact]
+    public void TheGivenOrTheLatestStoredClientPairIsKept()
+    {
+      var earlier = StoredSignIn();
+      var earlierEntries = JsonConvert.DeserializeObject<List<string>>(Settings.Default.SavedOAuth2);
+      StoredSignIn();
+      // A later registration for the same server is stored after the earlier one.
+      Settings.Default.SavedOAuth2 = JsonConvert.SerializeObject(earlierEntries.Concat(JsonConvert.DeserializeObject<List<string>>(Settings.Default.SavedOAuth2)));
+      var latest = new OAuth2 { ServerURL = m_url }.ClientIdentifier;
+      Assert.NotEqual(earlier.ClientIdentifier, latest);
+
+      Assert.Equal(latest, new OAuth2(m_url).ClientIdentifier);
+      Assert.Equal("given-id", new OAuth2(m_url, "given-id", "given-secret").ClientIdentifier);
+    }
+
+    [Fact]
     public void SavedServersRoundTripWithTheirSignIn()
     {
       var oauth = SignedIn();
       var api = new API { OAuth2Information = oauth, ServerURL = m_url + "/" };
+      api.LoadAPIFromSettings();
+      Assert.Same(oauth, api.OAuth2Information);
       api.Save();
 
       var loaded = API.LoadAPIFromSettings(m_url);
       Assert.Equal(oauth.ClientIdentifier, loaded.AppClientID);
       Assert.Equal(oauth.Token, loaded.OAuth2Information.Token);
       Assert.Equal(oauth.RefreshToken, loaded.OAuth2Information.RefreshToken);
+      var reloaded = new API(m_url);
+      reloaded.LoadAPIFromSettings();
+      Assert.Equal(oauth.Token, reloaded.OAuth2Information.Token);
       Assert.Contains(API.LoadAPIsFromSettings(), a => a.ServerURL == m_url);
 
       // OAuth2 stores itself on each change and loads by server URL.
@@ -122,6 +160,38 @@ namespace Tests
       Assert.NotNull(projects_GET.Get(oauth, out var error));
       Assert.Null(error);
       Assert.NotEqual("stale", oauth.Token);
+
+      // A body read from a stream is sent again on the retry.
+      var body = new MemoryStream(Encoding.UTF8.GetBytes("{\"name\": \"Office\"}"));
+      var post = new Perform_POST(m_url + "/1.0/projects", body, StoredSignIn("stale"), "application/json", null);
+      Assert.Equal("Office", JsonConvert.DeserializeObject<Data.project_GET>(post.ResponseString()).name);
+    }
+
+    [Fact]
+    public void SignInListenerSurvivesAFailingAnswerAndStopsAfterTheCode()
+    {
+      var prefix = "http://localhost:" + Servers.FreePort() + "/RetrieveCode/";
+      var listener = new WebServer(new[] { prefix }, request =>
+      {
+        if (!request.RawUrl.Contains("code="))
+          throw new System.Security.SecurityException("The state is different than the one sent with the request.");
+        return new WebServer.ResponseObject { ResponseMessage = "granted", StopServer = true };
+      });
+      listener.Run();
+
+      Assert.Equal("", Answer(prefix + "?state=other"));
+      Assert.True(listener.IsRunning);
+      Assert.Equal("granted", Answer(prefix + "?code=abc&state=s"));
+    }
+
+    // Each on its own connection, as a browser's redirects may come.
+    static string Answer(string url)
+    {
+      var request = (HttpWebRequest)WebRequest.Create(url);
+      request.KeepAlive = false;
+      using (var response = request.GetResponse())
+      using (var reader = new StreamReader(response.GetResponseStream()))
+        return reader.ReadToEnd();
     }
 
     [Fact]

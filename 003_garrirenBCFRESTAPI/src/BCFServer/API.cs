@@ -51,11 +51,11 @@ namespace garriren.BCF_REST_API.BCFServer
             }
             set
             {
-                // Creating the OAuth2 object here means Startup later finds it present and returns
-                // before the version check.
+                // The OAuth2 object made here only loads what is stored for the server, so it
+                // neither registers nor signs in; Startup goes on from it.
                 if (OAuth2Information == null)
                 {
-                    OAuth2Information = new OAuth2(ServerURL);
+                    OAuth2Information = new OAuth2() { ServerURL = ServerURL };
                 }
                 OAuth2Information.ClientIdentifier = value;
                 OnPropertyChanged("AppClientID");
@@ -72,7 +72,7 @@ namespace garriren.BCF_REST_API.BCFServer
             {
                 if (OAuth2Information == null)
                 {
-                    OAuth2Information = new OAuth2(ServerURL);
+                    OAuth2Information = new OAuth2() { ServerURL = ServerURL };
                 }
                 OAuth2Information.ClientSecret = value;
                 OnPropertyChanged("AppClientSecret");
@@ -104,10 +104,11 @@ namespace garriren.BCF_REST_API.BCFServer
         /// </summary>
         public void LoadAPIFromSettings()
         {
-            // Needs a saved entry under exactly this ServerURL, since the static overload returns
-            // null otherwise. Only the OAuth2 object is taken over; its change handler stays bound
-            // to the loaded copy, which saves under the same URL.
-            OAuth2Information = LoadAPIFromSettings(ServerURL).OAuth2Information;
+            // Without a saved entry under exactly this ServerURL the static overload returns null,
+            // and the API keeps what it holds. Only the OAuth2 object is taken over; its change
+            // handler stays bound to the loaded copy, which saves under the same URL.
+            API SavedAPI = LoadAPIFromSettings(ServerURL);
+            if (SavedAPI != null) OAuth2Information = SavedAPI.OAuth2Information;
         }
 
 
@@ -149,8 +150,9 @@ namespace garriren.BCF_REST_API.BCFServer
         /// <param name="StateToUse">A session-token to identify the response-message. Make sure this is unique per oAuth2 initalization request</param>
         public void Startup(string StateToUse)
         {
-            //Check if OAuth2Information is already valid, if yes, do nothing and return
-            if (OAuth2Information != null) return;
+            //Check if OAuth2Information already holds tokens, if yes, do nothing and return
+            //One that holds only the client pair given to this API is set up below
+            if (OAuth2Information != null && (OAuth2Information.Token != null || OAuth2Information.RefreshToken != null)) return;
 
             //Check server version - also makes sure the server is running BCFAPI.
             Perform_GET ServerVersionPerformer = new Perform_GET(ServerURL + @"/version");

@@ -197,9 +197,15 @@ namespace garriren.BCF_REST_API.REST
 
             _StateToUse = GivenStateToUse;
 
-            // Registration runs when either given credential is null. Reading
-            // AuthenticationInformation here triggers the "/auth" request on first use.
-            if (GivenClientIdentifier == null || GivenClientSecret == null)
+            // A given client pair replaces the stored one. Registration runs only when no pair
+            // was given or stored. Reading AuthenticationInformation here triggers the "/auth"
+            // request on first use.
+            if (GivenClientIdentifier != null && GivenClientSecret != null)
+            {
+                ClientIdentifier = GivenClientIdentifier;
+                ClientSecret = GivenClientSecret;
+            }
+            if (ClientIdentifier == null || ClientSecret == null)
             {
                 if (AuthenticationInformation.oauth2_dynamic_client_reg_url != null)
                 {
@@ -320,14 +326,14 @@ namespace garriren.BCF_REST_API.REST
             {
                 List<string> SavedConfigsList = (List<string>) JsonConvert.DeserializeObject(OurStoredConfigs, typeof(List<string>));
 
-                // Try to find a saved configuration with matching server url
-                for (int i = 0; i < SavedConfigsList.Count; i++)
+                // Try to find a saved configuration with matching server url, the latest first
+                for (int i = SavedConfigsList.Count - 1; i >= 0; i--)
                 {
                     OAuth2 StoredConfigInstance = (OAuth2)JsonConvert.DeserializeObject(SavedConfigsList[i], typeof(OAuth2));
 
                     string TrimmedServerURL = StoredConfigInstance.ServerURL.TrimEnd('/');
 
-                    // Loading matches on server URL alone and takes the first entry found,
+                    // Loading matches on server URL alone and takes the last entry stored,
                     // whatever its client identifier.
                     if (TrimmedServerURL == ServerURL.TrimEnd('/'))
                     {
@@ -434,6 +440,7 @@ namespace garriren.BCF_REST_API.REST
             {
                 System.Threading.Thread.Sleep(50); // Wait for it...
             }
+            _LocalWebListener.Stop(); // Frees the prefix after a timeout too
             // Still null means a timeout or a callback without a code.
             if (AuthorizationCode == null)
             {
@@ -705,10 +712,12 @@ namespace garriren.BCF_REST_API.REST
 
             if (_ResponseStream != null)
             {
-                using (StreamReader Reader = new StreamReader(_ResponseStream))
+                // The stream stays open and is rewound, so ResponseStream can still return it.
+                using (StreamReader Reader = new StreamReader(_ResponseStream, Encoding.UTF8, true, 1024, true))
                 {
                     _ResponseString = Reader.ReadToEnd();
                 }
+                _ResponseStream.Position = 0;
             }
             else
             {
@@ -867,6 +876,7 @@ namespace garriren.BCF_REST_API.REST
         private string _PATCHBodyString { get; set; }
         private byte[] _PATCHBodyBytes { get; set; }
         private System.IO.Stream _PATCHBodyStream { get; set; }
+        private long _PATCHBodyStreamStart { get; set; }
         private string _ContentType { get; set; }
         private string _ContentDisposition { get; set; }
 
@@ -967,10 +977,11 @@ namespace garriren.BCF_REST_API.REST
 
             if (_ResponseStream != null)
             {
-                using (StreamReader Reader = new StreamReader(_ResponseStream))
+                using (StreamReader Reader = new StreamReader(_ResponseStream, Encoding.UTF8, true, 1024, true))
                 {
                     _ResponseString = Reader.ReadToEnd();
                 }
+                _ResponseStream.Position = 0;
             }
             else
             {
@@ -1031,10 +1042,15 @@ namespace garriren.BCF_REST_API.REST
 
                 #region Body
                 // A stream body takes precedence, then the string, then the bytes. The stream is
-                // copied from its current position.
+                // copied from its current position, and the retry copies it again from there.
                 if (_PATCHBodyStream != null)
                 {
-                    _PATCHBodyStream.CopyTo(Request.GetRequestStream());
+                    if (SecondTry) _PATCHBodyStream.Position = _PATCHBodyStreamStart;
+                    else if (_PATCHBodyStream.CanSeek) _PATCHBodyStreamStart = _PATCHBodyStream.Position;
+                    using (Stream RequestStream = Request.GetRequestStream())
+                    {
+                        _PATCHBodyStream.CopyTo(RequestStream);
+                    }
                 }
                 else
                 {

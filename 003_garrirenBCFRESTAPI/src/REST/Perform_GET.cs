@@ -78,10 +78,12 @@ namespace garriren.BCF_REST_API.REST
                 PerformRequest();
             }
 
-            using (StreamReader Reader = new StreamReader(_ResponseStream))
+            // The stream stays open and is rewound, so ResponseStream can still return it.
+            using (StreamReader Reader = new StreamReader(_ResponseStream, System.Text.Encoding.UTF8, true, 1024, true))
             {
                 _ResponseString = Reader.ReadToEnd();
             }
+            _ResponseStream.Position = 0;
         }
 
         private void PerformRequest()

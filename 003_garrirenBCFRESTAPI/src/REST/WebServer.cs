@@ -81,11 +81,13 @@ namespace garriren.BCF_REST_API.REST
                             ListeningWorkItem = new WaitCallback(delegate (object CurrentWorkItem)
                             {
                                 var ctx = CurrentWorkItem as HttpListenerContext;
-                                // Runs on a thread-pool thread, possibly alongside other requests,
-                                // so the response method must tolerate concurrent calls.
-                                ResponseObject RespObj = _ResponseMethod(ctx.Request);
+                                ResponseObject RespObj = null;
                                 try
                                 {
+                                    // Runs on a thread-pool thread, possibly alongside other requests,
+                                    // so the response method must tolerate concurrent calls. If it
+                                    // throws, the client gets an empty answer and listening goes on.
+                                    RespObj = _ResponseMethod(ctx.Request);
                                     string rstr = RespObj.ResponseMessage;
                                     byte[] buf = Encoding.UTF8.GetBytes(rstr);
                                     ctx.Response.ContentLength64 = buf.Length;
@@ -99,7 +101,7 @@ namespace garriren.BCF_REST_API.REST
                                     ctx.Response.OutputStream.Close();
                                     // Stops only after the output stream is closed, so the client
                                     // receives the last response before the listener shuts down.
-                                    if (RespObj.StopServer)
+                                    if (RespObj != null && RespObj.StopServer)
                                     {
                                         Stop();
                                     }
@@ -129,10 +131,14 @@ namespace garriren.BCF_REST_API.REST
         public void Stop()
         {
             // Close disposes the listener, so a stopped WebServer cannot be restarted and a new
-            // one must be created.
-            _Listener.Stop();
-            _Listener.Close();
-            IsRunning = false;
+            // one must be created. Only the first call stops it; a later one returns.
+            lock (_Lock)
+            {
+                if (!IsRunning) return;
+                _Listener.Stop();
+                _Listener.Close();
+                IsRunning = false;
+            }
         }
     }
 }
