@@ -502,9 +502,9 @@ namespace garriren.BCF_REST_API.REST
                 throw new System.Security.SecurityException("The state is different than the one sent with the request.");
             }
 
-            // Regex.Split keeps captured groups in its result, so the matched "?code=...&" pieces
+            // Regex.Split keeps captured groups in its result, so the matched "?code=..." pieces
             // appear as their own items, and the loop finds them by testing each item again.
-            string RegularExpression = "((\\?|&)code=.*?&)";
+            string RegularExpression = "((\\?|&)code=[^&]*)";
             string[] SplitItems = Regex.Split(decodedURL, RegularExpression);
 
             foreach (string item in SplitItems)
@@ -522,18 +522,17 @@ namespace garriren.BCF_REST_API.REST
             string code = "";
             string decodedURL = HttpUtility.UrlDecode(URL);
 
-            string RegularExpression = "((\\?|&)code=.*?&)";
+            string RegularExpression = "((\\?|&)code=[^&]*)";
             string[] SplitItems = Regex.Split(decodedURL, RegularExpression);
 
             foreach (string item in SplitItems)
             {
                 if (System.Text.RegularExpressions.Regex.IsMatch(item, RegularExpression))
                 {
-                    // Worked example: for "?code=abc&state=xyz" the matched piece is "?code=abc&";
-                    // dropping the six-character "?code=" prefix and the trailing "&" leaves
-                    // "abc". A code that is the last parameter has no trailing "&" and is not
-                    // matched.
-                    code = item.Substring(6, item.Length - 7);
+                    // Worked example: for "?code=abc&state=xyz" the matched piece is "?code=abc";
+                    // dropping the six-character "?code=" prefix leaves "abc". A code that is the
+                    // last parameter is matched the same way.
+                    code = item.Substring(6);
                     break;
                 }
             }
