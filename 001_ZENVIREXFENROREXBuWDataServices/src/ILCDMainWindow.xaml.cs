@@ -195,7 +195,8 @@ namespace ZENVIREX.FENROREX.BuW.DataServices
     private void OnRequestCompleteProcesses(IntPtr handle, IIlcdServiceClient client)
     {
       IlcdProcessList pl = null;
-      // The return value is ignored, so pl is enumerated whatever it holds when the call returns.
+      // The return value is ignored: a failed request gives an empty list, never null, so the
+      // items are then cleared.
       client.GetProcessList(handle, out pl);
       StringBuilder sb = new StringBuilder();
 
