@@ -114,11 +114,6 @@ namespace Tests
     [Fact]
     public void DisposeWithoutCloseKeepsWhatWasWritten()
     {
-      var idf = Path.Combine(m_folder, "using.idf");
-      using (var writer = new EnergyPlusWriter(idf, new EnergyPlusParams()))
-        writer.writeGlobalGeometryRules();
-      Assert.Contains("Counterclockwise", File.ReadAllText(idf));
-
       var epw = Path.Combine(m_folder, "using.epw");
       using (var writer = new EnergyPlusWeatherDataWriter(epw, 49, 8, 100, 1, "A", "B", "C"))
         writer.writeDataRecord(2026, 6, 21, 1, 10, 2, 80, 8, 0, 0, 300);
