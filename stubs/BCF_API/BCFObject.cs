@@ -1,5 +1,5 @@
 // Stand-in for the maker's BCF API data class library (garriren.BCF_API), which can't be had:
-// the resources of BCF REST API v1 with the members part 003 calls and the fields the API marks
+// the resources of BCF REST API v1 with the members garriren.BCF_REST_API calls and the fields the API marks
 // required. Required fields are read with Required.Always, so a body that is not the resource
 // fails to read; members the class doesn't know are passed over.
 using Newtonsoft.Json;

@@ -1,4 +1,4 @@
-// Stand-in for the memory layouts of the C++ standard library containers, strings and iterators (NativeLayouts) that part 002 walks: plain structs with the fields it reads.
+// Stand-in for the memory layouts of the C++ standard library containers, strings and iterators (NativeLayouts) that HostModule walks: plain structs with the fields it reads.
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,4 +1,4 @@
-// Stand-in for boost, the C++/CLI support library (msclr), the C++ runtime and compiler-generated types that part 002 names: plain structs, enums and the module-load exceptions.
+// Stand-in for boost, the C++/CLI support library (msclr), the C++ runtime and compiler-generated types that HostModule names: plain structs, enums and the module-load exceptions.
 using System;
 using System.Runtime.InteropServices;
 
