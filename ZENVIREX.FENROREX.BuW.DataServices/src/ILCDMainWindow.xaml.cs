@@ -115,9 +115,8 @@ namespace ZENVIREX.FENROREX.BuW.DataServices
         {
           switch (m_activeRequests[handle].Item2)
           {
-            // The cast is redundant, since Item1 is already typed as IIlcdServiceClient.
-            case EnumRequestType.reqProcesses: OnRequestCompleteProcesses(handle, (IIlcdServiceClient)client); break;
-            case EnumRequestType.reqProcessDetails: OnRequestCompleteProcessDetails(handle, (IIlcdServiceClient)client); break;
+            case EnumRequestType.reqProcesses: OnRequestCompleteProcesses(handle, client); break;
+            case EnumRequestType.reqProcessDetails: OnRequestCompleteProcessDetails(handle, client); break;
           }
 
           // The request is closed only after its result has been read in the handler above.
@@ -128,7 +127,7 @@ namespace ZENVIREX.FENROREX.BuW.DataServices
       }
     }
 
-    private void button1_Click(object sender, RoutedEventArgs e)
+    private void btnSearch_Click(object sender, RoutedEventArgs e)
     {
       // Adds the text typed into the editable box to the list and selects it, so it is saved with
       // the others on close.
@@ -216,7 +215,7 @@ namespace ZENVIREX.FENROREX.BuW.DataServices
       txtResult.Text += sb.ToString();
     }
 
-    private void button2_Click(object sender, RoutedEventArgs e)
+    private void btnDetails_Click(object sender, RoutedEventArgs e)
     {
       // All three selections are required because the details query needs the service, the data
       // set type and the chosen item's UUID.
