@@ -103,30 +103,24 @@ public class EnergyPlusWeatherDataWriter : IDisposable
         // --------------------
         line += temp.ToString("F1", m_ci_us_en) + ",99.9,";
 
-        // Rainfall
-        // --------
-        // in hundredth of a inch
-        // 0 = no rain
-        // 1 = rain
-        // 9 = missing
+        // Relative Humidity
+        // -----------------
+        // in percent
         line += Module1.ConvertIntToXmlString(rf) + ",";
 
         // Atmospheric Pressure
         line += Module1.ConvertIntToXmlString(druck) + ",9999,9999,";
 
-        // Albedo
-        string s1 = ad.ToString("F0", m_ci_us_en) + ",";
-        line += s1;
+        // Horizontal infrared radiation from the sky
+        line += ad.ToString("F0", m_ci_us_en) + ",";
         line += "9999,";
 
         // Waermestrahlung pro m2
         double sd = getNormalRadiation(month, day, hour, sdr);
-        string s2 = sd.ToString("F0", m_ci_us_en) + ",";
-        line += s2;
+        line += sd.ToString("F0", m_ci_us_en) + ",";
 
         // DIFFUSSTRAHLUNG
-        string s3 = sdf.ToString("F0", m_ci_us_en) + ",";
-        line += s3;
+        line += sdf.ToString("F0", m_ci_us_en) + ",";
 
         line += "99999,99999,99999,9999,";
         line += Module1.ConvertIntToXmlString(wr) + ",";
@@ -135,7 +129,7 @@ public class EnergyPlusWeatherDataWriter : IDisposable
         // ----------
         line += wgs.ToString("F1", m_ci_us_en) + ",";
 
-        // Schneehoehe in cm (* 1.25)
+        // Total and opaque sky cover in tenths, from eighths (* 1.25)
         int bed_aendered = (int)(bed * 1.25 + 0.5);
         line += Module1.ConvertIntToXmlString(bed_aendered) + ",";
         line += Module1.ConvertIntToXmlString(bed_aendered) + ",";
@@ -244,25 +238,14 @@ public class EnergyPlusWeatherDataWriter : IDisposable
           ", " + m_state +
           ", " + m_country + 
           ", " + "IFCExplorer, 999999, ";
-        
-        double d1;
-        string s1;
 
-        d1 = m_lat;
-        string s2 = d1.ToString("F3", m_ci_us_en);
-        s += s2 + ", ";
+        s += m_lat.ToString("F3", m_ci_us_en) + ", ";
 
-        d1 = m_lon;
-        string s3 = d1.ToString("F3", m_ci_us_en);
-        s += s3 + ", ";
-        
-        
-        s1 = System.Convert.ToString(m_timeZone);
-        s += s1 + ", ";
+        s += m_lon.ToString("F3", m_ci_us_en) + ", ";
 
-        d1 = m_height;
-        string s4 = d1.ToString("F1", m_ci_us_en);
-        s += s4;
+        s += System.Convert.ToString(m_timeZone) + ", ";
+
+        s += m_height.ToString("F1", m_ci_us_en);
 
         return s;
     }

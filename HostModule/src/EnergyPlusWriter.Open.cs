@@ -11,6 +11,6 @@ public partial class EnergyPlusWriter
     {
         m_ci_us_en = new CultureInfo("en-US", false); // Dezimalpunkt statt Komma!
 
-        m_writer = new StreamWriter(m_ifdDatei);
+        m_writer = new StreamWriter(m_idfDatei);
     }
 }

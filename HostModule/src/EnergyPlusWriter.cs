@@ -123,7 +123,7 @@ public partial class EnergyPlusWriter : IDisposable
         OotdoorAirTemperature = 1
     }
 
-    protected string m_ifdDatei;
+    protected string m_idfDatei;
     protected StreamWriter m_writer;
     protected EnergyPlusParams m_pEnergyPlusParams;
     /// <summary>
@@ -143,9 +143,9 @@ public partial class EnergyPlusWriter : IDisposable
     /// Resets the once-only schedule flags and opens the output at once. The file then stays open
     /// until close() or Dispose is called.
     /// </summary>
-    public EnergyPlusWriter(string ifdDatei, EnergyPlusParams pEnergyPlusParams)
+    public EnergyPlusWriter(string idfDatei, EnergyPlusParams pEnergyPlusParams)
     {
-        m_ifdDatei = ifdDatei;
+        m_idfDatei = idfDatei;
         m_pEnergyPlusParams = pEnergyPlusParams;
         m_heatingAvailabilitySchedule_0_Written = false;
         m_heatingAvailabilitySchedule_1_Written = false;
@@ -175,8 +175,6 @@ public partial class EnergyPlusWriter : IDisposable
     /// </summary>
     public void writeBasicSimulationParams()
     {
-        string s_lastline;
-
         string s_line = "Version, " + m_pEnergyPlusParams.m_version + ";";
         m_writer.WriteLine(s_line);
 
@@ -212,8 +210,7 @@ public partial class EnergyPlusWriter : IDisposable
 
         // This is the last field of ShadowCalculation, so it closes the record with ';' instead of
         // ','.
-        s_lastline = "    " + Module1.ConvertIntToXmlString(m_pEnergyPlusParams.m_shadowCalculationFrequency) + ";             !- Calculation Frequency";
-        m_writer.WriteLine(s_lastline);
+        m_writer.WriteLine("    " + Module1.ConvertIntToXmlString(m_pEnergyPlusParams.m_shadowCalculationFrequency) + ";             !- Calculation Frequency");
 
         m_writer.WriteLine("");
 
@@ -282,9 +279,7 @@ public partial class EnergyPlusWriter : IDisposable
         // entries or the indexing throws. F1 rounds the values, so 4.94 becomes "4.9".
         for (uint u = 0; u < 12; u++)
         {
-            double d1 = m_pEnergyPlusParams.m_vGroundTemperatureDefault[(int)u];
-
-            s_line += ", " + d1.ToString("F1", m_ci_us_en);
+            s_line += ", " + m_pEnergyPlusParams.m_vGroundTemperatureDefault[(int)u].ToString("F1", m_ci_us_en);
         }
 
         s_line += ";";
@@ -303,9 +298,7 @@ public partial class EnergyPlusWriter : IDisposable
 
             for (uint u = 0; u < 12; u++)
             {
-                double d1 = m_pEnergyPlusParams.m_vGroundReflectanceDefault[(int)u];
-
-                s_line += ", " + d1.ToString("F2", m_ci_us_en);
+                s_line += ", " + m_pEnergyPlusParams.m_vGroundReflectanceDefault[(int)u].ToString("F2", m_ci_us_en);
             }
 
             s_line += ";";
@@ -324,14 +317,10 @@ public partial class EnergyPlusWriter : IDisposable
         m_writer.WriteLine("    WeatherDesignPeriod,         !- Name");
         // The month and day numbers are written as given, without a range check. They define the
         // sizing period that is read when system sizing is on.
-        string sLine1 = "    " + System.Convert.ToString(m_pEnergyPlusParams.m_weatherDesignPeriodBeginMonth) + ",      !- Begin Month";
-        m_writer.WriteLine(sLine1);
-        string sLine2 = "    " + System.Convert.ToString(m_pEnergyPlusParams.m_weatherDesignPeriodBeginDayOfMonth) + ", !- Begin Day of Month";
-        m_writer.WriteLine(sLine2);
-        string sLine3 = "    " + System.Convert.ToString(m_pEnergyPlusParams.m_weatherDesignPeriodEndMonth) + ",      !- End Month";
-        m_writer.WriteLine(sLine3);
-        string sLine4 = "    " + System.Convert.ToString(m_pEnergyPlusParams.m_weatherDesignPeriodEndDayOfMonth) + ", !- And Day of Month";
-        m_writer.WriteLine(sLine4);
+        m_writer.WriteLine("    " + System.Convert.ToString(m_pEnergyPlusParams.m_weatherDesignPeriodBeginMonth) + ",      !- Begin Month");
+        m_writer.WriteLine("    " + System.Convert.ToString(m_pEnergyPlusParams.m_weatherDesignPeriodBeginDayOfMonth) + ", !- Begin Day of Month");
+        m_writer.WriteLine("    " + System.Convert.ToString(m_pEnergyPlusParams.m_weatherDesignPeriodEndMonth) + ",      !- End Month");
+        m_writer.WriteLine("    " + System.Convert.ToString(m_pEnergyPlusParams.m_weatherDesignPeriodEndDayOfMonth) + ", !- And Day of Month");
         m_writer.WriteLine("    Monday,                     !- Day of Week for Start Day");
         m_writer.WriteLine("    No,                         !- Use Weather File Daylight Saving Period");
         m_writer.WriteLine("    No;                         !- Use Weather File Rain and Snow Indicators");
@@ -371,8 +360,7 @@ public partial class EnergyPlusWriter : IDisposable
         // Capacity
         if (capacity > 0.0)
         {
-            double d1 = capacity;
-            sLine = "    " + d1.ToString("F2", m_ci_us_en) + ",      !- Capacity {W}";
+            sLine = "    " + capacity.ToString("F2", m_ci_us_en) + ",      !- Capacity {W}";
         }
         else
         {
@@ -381,8 +369,7 @@ public partial class EnergyPlusWriter : IDisposable
         m_writer.WriteLine(sLine);
 
         // Efficiency
-        double d0 = efficiency;
-        sLine = "    " + d0.ToString("F2", m_ci_us_en) + ",      !- Efficiency";
+        sLine = "    " + efficiency.ToString("F2", m_ci_us_en) + ",      !- Efficiency";
         m_writer.WriteLine(sLine);
 
         // Fuel Type

@@ -121,10 +121,9 @@ unsafe internal partial class GMLWriter : IDisposable
 
     protected void writeFeatureMember(Feature* pFeatureP)
     {
-        bool IS_WRITTEN = true;
         // Only writes the feature when getIsWritten does not report it as written. It is wrapped
         // in a member element named by FEATURE_MEMBER_NAME_OUTPUT.
-        if (getIsWritten(pFeatureP) != IS_WRITTEN)
+        if (!getIsWritten(pFeatureP))
         {
             writer.WriteStartElement(this.FEATURE_MEMBER_NAME_OUTPUT);
             writeFeature(pFeatureP, 0);
