@@ -13,7 +13,10 @@ internal unsafe partial class Module1 : NativeRuntime
     internal static double k_pi_2;
     internal static double DegreesToRadians_2;
 
-    internal static double gmv, gmu, haj, hjs, hia, hfy, hjt, hhj, hft, hka, hha, heg, hii;
+    internal static double k_pi_3, RadiansToDegrees_3;
+    internal static double k_pi_4;
+    internal static double k_pi_5, k_tau_5, k_half_pi_5, DegreesToRadians_5, RadiansToDegrees_5;
+    internal static double k_pi_6, k_tau_6, k_half_pi_6, DegreesToRadians_6, RadiansToDegrees_6;
 
     /// <summary>
     /// The wrapper is one GC-handle slot; its handle is allocated here and targets a new client

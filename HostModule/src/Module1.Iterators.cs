@@ -518,14 +518,14 @@ internal unsafe partial class Module1
     internal static void ReleaseUi(NativeLayouts.NativeBlock026* value) => nai(value);
 
     /// <summary>
-    /// acos(0) * 2 gives pi. This must run before InitializeDegreesPerRadian, which divides by gmv.
+    /// acos(0) * 2 gives pi. This must run before InitializeDegreesPerRadian, which divides by k_pi_3.
     /// </summary>
-    internal static void InitializePi() => gmv = Math.Acos(0) * 2;
+    internal static void InitializePi() => k_pi_3 = Math.Acos(0) * 2;
 
     /// <summary>
     /// 180 / pi, about 57.2958 degrees per radian.
     /// </summary>
-    internal static void InitializeDegreesPerRadian() => gmu = 180 / gmv;
+    internal static void InitializeDegreesPerRadian() => RadiansToDegrees_3 = 180 / k_pi_3;
 
     internal static void ReleaseXi(NativeLayouts.NativeBlock093* value) => nbn(value);
 
@@ -804,7 +804,7 @@ internal unsafe partial class Module1
 
     internal static void FreeAez(NativeLayouts.Block16_78* block) => khe((void*)*(long*)block, 1, 72);
 
-    internal static void InitializePiSecondary() => haj = Math.Acos(0) * 2;
+    internal static void InitializePiSecondary() => k_pi_4 = Math.Acos(0) * 2;
 
     internal static void ReleaseAfo(NativeLayouts.NativeBlock092* value) => ong(value);
 
@@ -854,32 +854,32 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void RegisterExitHandler() => _atexit_m((delegate*<void>)(&opf));
 
-    internal static void InitializePiHjs() => hjs = Math.Acos(0) * 2;
+    internal static void InitializePi_5() => k_pi_5 = Math.Acos(0) * 2;
 
     /// <summary>
-    /// These values depend on hjs, so InitializePiHjs must run first. Likewise hft must be set
-    /// before hka, hha, heg and hii.
+    /// These values depend on k_pi_5, so InitializePi_5 must run first. Likewise k_pi_6 must be set
+    /// before k_tau_6, k_half_pi_6, DegreesToRadians_6 and RadiansToDegrees_6.
     /// </summary>
-    internal static void InitializeTauHia() => hia = hjs * 2;
+    internal static void InitializeTau_5() => k_tau_5 = k_pi_5 * 2;
 
-    internal static void InitializeHalfHfy() => hfy = hjs * 0.5;
+    internal static void InitializeHalfPi_5() => k_half_pi_5 = k_pi_5 * 0.5;
 
     /// <summary>
     /// pi / 180, about 0.0174533 radians per degree.
     /// </summary>
-    internal static void InitializeDegToRadHjt() => hjt = hjs / 180;
+    internal static void InitializeDegToRad_5() => DegreesToRadians_5 = k_pi_5 / 180;
 
-    internal static void InitializeRadToDegHhj() => hhj = 180 / hjs;
+    internal static void InitializeRadToDeg_5() => RadiansToDegrees_5 = 180 / k_pi_5;
 
-    internal static void InitializePiHft() => hft = Math.Acos(0) * 2;
+    internal static void InitializePi_6() => k_pi_6 = Math.Acos(0) * 2;
 
-    internal static void InitializeTauHka() => hka = hft * 2;
+    internal static void InitializeTau_6() => k_tau_6 = k_pi_6 * 2;
 
-    internal static void InitializeHalfHha() => hha = hft * 0.5;
+    internal static void InitializeHalfPi_6() => k_half_pi_6 = k_pi_6 * 0.5;
 
-    internal static void InitializeDegToRadHeg() => heg = hft / 180;
+    internal static void InitializeDegToRad_6() => DegreesToRadians_6 = k_pi_6 / 180;
 
-    internal static void InitializeRadToDegHii() => hii = 180 / hft;
+    internal static void InitializeRadToDeg_6() => RadiansToDegrees_6 = 180 / k_pi_6;
 
     internal static void ReleaseWf(NativeLayouts.NativeBlock034* value) => osl(value);
 

@@ -747,15 +747,15 @@ internal partial class Module1
         DestroyLuContainer(container);
     }
 
-    internal static void InitFullCircleRadians()
+    internal static void InitPi_2()
     {
         // Computes π the same way as InitPi, but stores it in k_pi_2.
         Module1.k_pi_2 = Math.Acos(0.0) * 2.0;
     }
 
-    internal static void InitDegreeStepRadians()
+    internal static void InitRadiansPerDegree_2()
     {
-        // Depends on k_pi_2, so InitFullCircleRadians must run first. The result is about
+        // Depends on k_pi_2, so InitPi_2 must run first. The result is about
         // 0.0174533.
         Module1.DegreesToRadians_2 = Module1.k_pi_2 / 180.0;
     }
