@@ -242,11 +242,11 @@ internal partial class Module1
         return holder;
     }
 
-    internal static unsafe void ReleaseGbBuffer(NativeLayouts.NativeBufferValue._Bxty* buffer)
+    internal static unsafe void ReleaseBufferValue(NativeLayouts.NativeBufferValue._Bxty* buffer)
     {
     }
 
-    internal static unsafe void ReleaseGaHead(NativeLayouts.BufferHead* head)
+    internal static unsafe void ReleaseBufferHead(NativeLayouts.BufferHead* head)
     {
     }
 
@@ -261,18 +261,18 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe void ClearGpContainer(NativeLayouts.DoubleVector* container)
+    internal static unsafe void ClearDoubleVector(NativeLayouts.DoubleVector* container)
     {
         DestroyGpContainer(container);
     }
 
-    internal static unsafe NativeLayouts.StringVectorIterator* CopyGxTo(NativeLayouts.StringVector* source, NativeLayouts.StringVectorIterator* target)
+    internal static unsafe NativeLayouts.StringVectorIterator* CopyStringVectorTo(NativeLayouts.StringVector* source, NativeLayouts.StringVectorIterator* target)
     {
         *(void**)target = *(void**)source;
         return target;
     }
 
-    internal static unsafe void ClearGxContainer(NativeLayouts.StringVector* container)
+    internal static unsafe void ClearStringVector(NativeLayouts.StringVector* container)
     {
         DestroyGxContainer(container);
     }
@@ -289,20 +289,20 @@ internal partial class Module1
         return CompareString(_Left, _Right) == 0;
     }
 
-    internal static unsafe NativeLayouts.SequenceIterator* CopyKhTo(NativeLayouts.SequenceHandle* source, NativeLayouts.SequenceIterator* target)
+    internal static unsafe NativeLayouts.SequenceIterator* CopySequenceHandleTo(NativeLayouts.SequenceHandle* source, NativeLayouts.SequenceIterator* target)
     {
         *(void**)target = *(void**)source;
         return target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualIterator(NativeLayouts.DoubleIterator* iterator, NativeLayouts.DoubleIterator* _Right)
+    internal static unsafe bool IsNotEqualDoubleIterator(NativeLayouts.DoubleIterator* iterator, NativeLayouts.DoubleIterator* _Right)
     {
         // Returns true when the two iterators hold different pointers.
         return *(void**)iterator != *(void**)_Right;
     }
 
-    internal static unsafe NativeLayouts.DoubleVectorIterator* CopyGpToKi(NativeLayouts.DoubleVector* source, NativeLayouts.DoubleVectorIterator* target)
+    internal static unsafe NativeLayouts.DoubleVectorIterator* CopyDoubleVectorToVectorIterator(NativeLayouts.DoubleVector* source, NativeLayouts.DoubleVectorIterator* target)
     {
         *(void**)target = *(void**)source;
         return target;
@@ -319,7 +319,7 @@ internal partial class Module1
         return *(double**)iterator;
     }
 
-    internal static unsafe NativeLayouts.DoubleIterator* CopyGpToDoubleIterator(NativeLayouts.DoubleVector* source, NativeLayouts.DoubleIterator* target)
+    internal static unsafe NativeLayouts.DoubleIterator* CopyDoubleVectorToDoubleIterator(NativeLayouts.DoubleVector* source, NativeLayouts.DoubleIterator* target)
     {
         *(void**)target = *(void**)source;
         return target;
@@ -385,24 +385,24 @@ internal partial class Module1
     {
         DestroyKsContainer(container);
     }
-    internal static unsafe void ClearKvContainer(NativeLayouts.NodeList* container)
+    internal static unsafe void ClearNodeList(NativeLayouts.NodeList* container)
     {
         DestroyKvContainer(container);
     }
 
     internal static unsafe NativeLayouts.NodeListIterator
-        *CopyKvTo(NativeLayouts.NodeList *source, NativeLayouts.NodeListIterator *target)
+        *CopyNodeListTo(NativeLayouts.NodeList *source, NativeLayouts.NodeListIterator *target)
     {
         target->_ptr = source->_ptr;
         return target;
     }
 
-    internal static unsafe IfcDB.Point *GetKzPoint(NativeLayouts.PointIterator* iterator)
+    internal static unsafe IfcDB.Point *GetPoint(NativeLayouts.PointIterator* iterator)
     {
         // The iterator's first field is the address of the current point.
         return *(IfcDB.Point**)iterator;
     }
-    internal static unsafe IfcDB.Point *GetKwPoint(NativeLayouts.PointConstIterator *iterator)
+    internal static unsafe IfcDB.Point *GetConstPoint(NativeLayouts.PointConstIterator *iterator)
     {
         return *(IfcDB.Point**)iterator;
     }
@@ -428,11 +428,10 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualPointIterator(NativeLayouts.PointIterator *iterator, NativeLayouts.PointIterator *_Right)
+    internal static unsafe bool IsNotEqualPointIterator(NativeLayouts.PointIterator *iterator, NativeLayouts.PointIterator *_Right)
     {
         // Returns true only when the two iterators point at different elements.
-        bool _Same = iterator->_ptr == _Right->_ptr;
-        return _Same == false;
+        return iterator->_ptr != _Right->_ptr;
     }
     internal static unsafe NativeLayouts.PointIterator
         *IncrementPointIterator(NativeLayouts.PointIterator* iterator)
@@ -441,7 +440,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe NativeLayouts.PointConstIterator *IncrementKwIterator(NativeLayouts.PointConstIterator* iterator)
+    internal static unsafe NativeLayouts.PointConstIterator *IncrementPointConstIterator(NativeLayouts.PointConstIterator* iterator)
     {
         *(byte**)iterator += 32;
         return iterator;
@@ -452,7 +451,7 @@ internal partial class Module1
         target->_ptr = source->_ptr;
         return target;
     }
-    internal static unsafe NativeLayouts.NativeString* GetGxElementAt(NativeLayouts.StringVector *container, ulong _Pos)
+    internal static unsafe NativeLayouts.NativeString* GetStringVectorElementAt(NativeLayouts.StringVector *container, ulong _Pos)
     {
         // Strings are stored in 32-byte slots. Position 2 lies 64 bytes past the data pointer.
         return (NativeLayouts.NativeString*)(*(byte**)container + _Pos * 32ul);
@@ -460,8 +459,7 @@ internal partial class Module1
 
     internal unsafe static IfcDB.Brep* CreateBuildingBrep(CreateCityGMLBuildingSolid_BoundarySurfaces* cityGMLBoundarySurfaceP, IfcDB.IfcEntity* pBuilding)
     {
-        IfcDB.Brep* bRep = BuildBuildingBrep(cityGMLBoundarySurfaceP, pBuilding);
-        return bRep;
+        return BuildBuildingBrep(cityGMLBoundarySurfaceP, pBuilding);
     }
 
     internal unsafe static CreateLandXMLGeometry* SetLandXmlDatabase(CreateLandXMLGeometry* geometry, IfcDB.Populationi* pDB)
@@ -574,27 +572,26 @@ internal partial class Module1
         return pResult;
     }
     internal static unsafe NativeLayouts.RelationListIterator
-        *CopyLlTo(NativeLayouts.RelationListHandle* source, NativeLayouts.RelationListIterator *target)
+        *CopyRelationListHandleTo(NativeLayouts.RelationListHandle* source, NativeLayouts.RelationListIterator *target)
     {
         target->_ptr = source->_ptr;
         return target;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualLmIterator(NativeLayouts.RelationIteratorBase *iterator, NativeLayouts.RelationIteratorBase *_Right)
+    internal static unsafe bool IsNotEqualRelationIterator(NativeLayouts.RelationIteratorBase *iterator, NativeLayouts.RelationIteratorBase *_Right)
     {
-        bool _Same = iterator->_ptr == _Right->_ptr;
         // Returns true when the two relation iterators hold different pointers.
-        return _Same == false;
+        return iterator->_ptr != _Right->_ptr;
     }
     internal static unsafe NativeLayouts.RelationIterator
-        *IncrementLnIterator(NativeLayouts.RelationIterator *iterator)
+        *IncrementRelationIterator(NativeLayouts.RelationIterator *iterator)
     {
         // The step is one relation pointer, which is 8 bytes.
         iterator->_ptr += 1;
         return iterator;
     }
     internal static unsafe IfcDB.IfcEntityRelation
-        **GetLnRelations(NativeLayouts.RelationIterator *iterator)
+        **GetRelations(NativeLayouts.RelationIterator *iterator)
     {
         IfcDB.IfcEntityRelation **ppValue = iterator->_ptr;
 
@@ -627,24 +624,22 @@ internal partial class Module1
         DestroyLsContainer(container);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualCjIterator(NativeLayouts.FaceConstIterator *iterator, NativeLayouts.FaceConstIterator *_Right)
+    internal static unsafe bool IsNotEqualFaceConstIterator(NativeLayouts.FaceConstIterator *iterator, NativeLayouts.FaceConstIterator *_Right)
     {
-        bool _Same = iterator->_ptr == _Right->_ptr;
         // Returns true when the face iterators point at different faces.
-        return _Same == false;
+        return iterator->_ptr != _Right->_ptr;
     }
     internal static unsafe NativeLayouts.FaceIterator*
-         IncrementLtIterator(NativeLayouts.FaceIterator* iterator)
+         IncrementFaceIterator(NativeLayouts.FaceIterator* iterator)
     {
         // The step is one face pointer.
         iterator->_ptr += 1;
         return iterator;
     }
     internal static unsafe IfcDB.Face
-         **GetLtFaces(NativeLayouts.FaceIterator* iterator)
+         **GetFaces(NativeLayouts.FaceIterator* iterator)
     {
-        IfcDB.Face** ppFace = iterator->_ptr;
-        return ppFace;
+        return iterator->_ptr;
     }
     internal static unsafe NativeLayouts.FaceIterator
          *CopyLvTo(NativeLayouts.NativeBlock011* source, NativeLayouts.FaceIterator *target)
@@ -659,13 +654,13 @@ internal partial class Module1
         DeallocateBlock(*(void**)holder, 1ul, 72ul);
     }
     internal static unsafe NativeLayouts.FaceConstIterator
-        *IncrementCjIterator(NativeLayouts.FaceConstIterator* iterator)
+        *IncrementFaceConstIterator(NativeLayouts.FaceConstIterator* iterator)
     {
         iterator->_ptr += 1;
         return iterator;
     }
     internal static unsafe IfcDB.Face
-        **GetCjFaces(NativeLayouts.FaceConstIterator *iterator)
+        **GetConstFaces(NativeLayouts.FaceConstIterator *iterator)
     {
         IfcDB.Face **ppValue = iterator->_ptr;
 
@@ -788,13 +783,13 @@ internal partial class Module1
         return *(IfcDB.IfcEntityRelation***)container + _Pos;
     }
 
-    internal static unsafe NativeLayouts.EntryListIterator* CopyOgTo(NativeLayouts.EntryListHandle* source, NativeLayouts.EntryListIterator* target)
+    internal static unsafe NativeLayouts.EntryListIterator* CopyEntryListHandleTo(NativeLayouts.EntryListHandle* source, NativeLayouts.EntryListIterator* target)
     {
         *(void**)target = *(void**)source;
         return target;
     }
 
-    internal static unsafe void ClearOhContainer(NativeLayouts.EntryContainer* container)
+    internal static unsafe void ClearEntryContainer(NativeLayouts.EntryContainer* container)
     {
         DestroyOhContainer(container);
     }
@@ -843,7 +838,7 @@ internal partial class Module1
         DestroyOxContainer(container);
     }
 
-    internal static unsafe void ClearOzContainer(NativeLayouts.TreeContainer* container)
+    internal static unsafe void ClearTreeContainer(NativeLayouts.TreeContainer* container)
     {
         // The tree container is also destroyed through the NativeBlock115 routine, by a cast.
         DestroyOxContainer((NativeLayouts.NativeBlock115*)container);
@@ -856,7 +851,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualCgIterator(NativeLayouts.TreeConstIterator* iterator, NativeLayouts.TreeConstIterator* _Right)
+    internal static unsafe bool IsNotEqualTreeConstIterator(NativeLayouts.TreeConstIterator* iterator, NativeLayouts.TreeConstIterator* _Right)
     {
         // Returns true when the tree iterators hold different node pointers.
         return *(void**)iterator != *(void**)_Right;
@@ -905,7 +900,7 @@ internal partial class Module1
         DeallocateBlock(*(void**)holder, 1ul, 72ul);
     }
 
-    internal static unsafe void FreePsNode(NativeLayouts.Block16_75* holder, NativeLayouts.HashNode* _Pnode)
+    internal static unsafe void FreeHashNode(NativeLayouts.Block16_75* holder, NativeLayouts.HashNode* _Pnode)
     {
         // Frees the given node itself as one 72-byte block. The holder argument is not read.
         DeallocateBlock(_Pnode, 1ul, 72ul);
@@ -923,40 +918,40 @@ internal partial class Module1
         return DICTIONARY_ENTRY_TYPE.HIERARCHICAL_CODE_LIST;
     }
 
-    internal static unsafe NativeLayouts.DictionaryIterator* CopyQkTo(NativeLayouts.DictionaryHandle* source, NativeLayouts.DictionaryIterator* target)
+    internal static unsafe NativeLayouts.DictionaryIterator* CopyDictionaryHandleTo(NativeLayouts.DictionaryHandle* source, NativeLayouts.DictionaryIterator* target)
     {
         *(void**)target = *(void**)source;
         return target;
     }
 
-    internal static unsafe NativeLayouts.CodeIterator* CopyQnTo(NativeLayouts.CodeHandle* source, NativeLayouts.CodeIterator* target)
+    internal static unsafe NativeLayouts.CodeIterator* CopyCodeHandleTo(NativeLayouts.CodeHandle* source, NativeLayouts.CodeIterator* target)
     {
         *(void**)target = *(void**)source;
         return target;
     }
 
-    internal static unsafe void ClearQgContainer(NativeLayouts.DictionaryContainer* container)
+    internal static unsafe void ClearDictionaryContainer(NativeLayouts.DictionaryContainer* container)
     {
         DestroyQgContainer(container);
     }
 
-    internal static unsafe NativeLayouts.EntryIterator* CopyQpTo(NativeLayouts.EntryHandle* source, NativeLayouts.EntryIterator* target)
+    internal static unsafe NativeLayouts.EntryIterator* CopyEntryHandleTo(NativeLayouts.EntryHandle* source, NativeLayouts.EntryIterator* target)
     {
         *(void**)target = *(void**)source;
         return target;
     }
 
-    internal static unsafe GmlDictionaryEntry** GetQeElementAt(NativeLayouts.GmlEntryVector* container, ulong _Pos)
+    internal static unsafe GmlDictionaryEntry** GetGmlEntryVectorElementAt(NativeLayouts.GmlEntryVector* container, ulong _Pos)
     {
         return *(GmlDictionaryEntry***)container + _Pos;
     }
 
-    internal static unsafe void ClearQeContainer(NativeLayouts.GmlEntryVector* container)
+    internal static unsafe void ClearGmlEntryVector(NativeLayouts.GmlEntryVector* container)
     {
         DestroyQeContainer(container);
     }
 
-    internal static unsafe NativeLayouts.TreeIterator* ResetIhIterator(NativeLayouts.TreeIterator* iterator)
+    internal static unsafe NativeLayouts.TreeIterator* ResetTreeIterator(NativeLayouts.TreeIterator* iterator)
     {
         // Resets through the base iterator, which the cast treats as the leading part of the
         // iterator.
@@ -964,7 +959,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe NativeLayouts.TreeIterator* NullifyIhPointer(NativeLayouts.TreeIterator* iterator)
+    internal static unsafe NativeLayouts.TreeIterator* NullifyTreeIterator(NativeLayouts.TreeIterator* iterator)
     {
         *(void**)iterator = null;
         return iterator;
@@ -1004,23 +999,23 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe void FreeQzNode(NativeLayouts.Block16_53* holder, NativeLayouts.SchemaNode* _Pnode)
+    internal static unsafe void FreeSchemaNode(NativeLayouts.Block16_53* holder, NativeLayouts.SchemaNode* _Pnode)
     {
         // Frees the node as a 232-byte block, matching FreeQzBlock.
         DeallocateBlock(_Pnode, 1ul, 232ul);
     }
 
-    internal static unsafe void FreeRaNode(NativeLayouts.Block16_52* holder, NativeLayouts.AttributeNode* _Pnode)
+    internal static unsafe void FreeAttributeNode(NativeLayouts.Block16_52* holder, NativeLayouts.AttributeNode* _Pnode)
     {
         DeallocateBlock(_Pnode, 1ul, 72ul);
     }
 
-    internal static unsafe void FreeIbNode(NativeLayouts.Block16_82* holder, NativeLayouts.ElementNode* _Pnode)
+    internal static unsafe void FreeElementNode(NativeLayouts.Block16_82* holder, NativeLayouts.ElementNode* _Pnode)
     {
         DeallocateBlock(_Pnode, 1ul, 96ul);
     }
 
-    internal static unsafe NativeLayouts.TreeNodeValue* OffsetIhIterator(NativeLayouts.TreeIterator* iterator)
+    internal static unsafe NativeLayouts.TreeNodeValue* OffsetTreeIterator(NativeLayouts.TreeIterator* iterator)
     {
         // The node's value starts 32 bytes past the node address, just after the node's own
         // bookkeeping.
@@ -1044,7 +1039,7 @@ internal partial class Module1
         DeallocateBlock(*(void**)holder, 1ul, 96ul);
     }
 
-    internal static unsafe NativeLayouts.StringReference* AssignRtPointer(NativeLayouts.StringReference* holder, NativeLayouts.NativeString* value)
+    internal static unsafe NativeLayouts.StringReference* AssignStringReference(NativeLayouts.StringReference* holder, NativeLayouts.NativeString* value)
     {
         *(NativeLayouts.NativeString**)holder = value;
         return holder;
@@ -1057,7 +1052,7 @@ internal partial class Module1
         return os;
     }
 
-    internal static unsafe void ClearTaContainer(NativeLayouts.AttributeContainer* container)
+    internal static unsafe void ClearAttributeContainer(NativeLayouts.AttributeContainer* container)
     {
         // Cleared as an attribute tree through a cast, which relies on matching layouts.
         DestroyAttributeTree((NativeLayouts.AttributeTree*)container);
@@ -1070,19 +1065,19 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualToIterator(NativeLayouts.GenericAttributeIteratorBase* iterator, NativeLayouts.GenericAttributeIteratorBase* _Right)
+    internal static unsafe bool IsNotEqualGenericAttributeIterator(NativeLayouts.GenericAttributeIteratorBase* iterator, NativeLayouts.GenericAttributeIteratorBase* _Right)
     {
         // Returns true when the two attribute iterators differ.
         return *(void**)iterator != *(void**)_Right;
     }
 
-    internal static unsafe NativeLayouts.GenericAttributeIterator* IncrementTpIterator(NativeLayouts.GenericAttributeIterator* iterator)
+    internal static unsafe NativeLayouts.GenericAttributeIterator* IncrementGenericAttributeIterator(NativeLayouts.GenericAttributeIterator* iterator)
     {
         *(byte**)iterator += 112;
         return iterator;
     }
 
-    internal static unsafe j.__l2.GenericAttribute* GetTpAttribute(NativeLayouts.GenericAttributeIterator* iterator)
+    internal static unsafe j.__l2.GenericAttribute* GetGenericAttribute(NativeLayouts.GenericAttributeIterator* iterator)
     {
         return *(j.__l2.GenericAttribute**)iterator;
     }
@@ -1098,7 +1093,7 @@ internal partial class Module1
         DestroyTqContainer(container);
     }
 
-    internal static unsafe void ClearTrContainer(NativeLayouts.ValueContainer* container)
+    internal static unsafe void ClearValueContainer(NativeLayouts.ValueContainer* container)
     {
         DestroyTrContainer(container);
     }
@@ -1108,29 +1103,29 @@ internal partial class Module1
         DestroyTwContainer(container);
     }
 
-    internal static unsafe NativeLayouts.ValueIterator* CopyTzTo(NativeLayouts.ValueListHandle* source, NativeLayouts.ValueIterator* target)
+    internal static unsafe NativeLayouts.ValueIterator* CopyValueListHandleTo(NativeLayouts.ValueListHandle* source, NativeLayouts.ValueIterator* target)
     {
         *(void**)target = *(void**)source;
         return target;
     }
 
-    internal static unsafe void ClearTzContainer(NativeLayouts.ValueListHandle* container)
+    internal static unsafe void ClearValueListHandle(NativeLayouts.ValueListHandle* container)
     {
         DestroyTzContainer(container);
     }
 
-    internal static unsafe NativeLayouts.SegmentIterator* CopySyTo(NativeLayouts.SegmentList* source, NativeLayouts.SegmentIterator* target)
+    internal static unsafe NativeLayouts.SegmentIterator* CopySegmentListTo(NativeLayouts.SegmentList* source, NativeLayouts.SegmentIterator* target)
     {
         *(void**)target = *(void**)source;
         return target;
     }
 
-    internal static unsafe void ClearSyContainer(NativeLayouts.SegmentList* container)
+    internal static unsafe void ClearSegmentList(NativeLayouts.SegmentList* container)
     {
         DestroySyContainer(container);
     }
 
-    internal static unsafe void ClearUbContainer(NativeLayouts.ReferenceContainer* container)
+    internal static unsafe void ClearReferenceContainer(NativeLayouts.ReferenceContainer* container)
     {
         DestroyUbContainer(container);
     }
@@ -1186,19 +1181,19 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualVbIterator(NativeLayouts.DefinitionEntryIterator* iterator, NativeLayouts.DefinitionEntryIterator* _Right)
+    internal static unsafe bool IsNotEqualDefinitionEntryIterator(NativeLayouts.DefinitionEntryIterator* iterator, NativeLayouts.DefinitionEntryIterator* _Right)
     {
         // Returns true when the two definition iterators differ.
         return *(void**)iterator != *(void**)_Right;
     }
 
-    internal static unsafe NativeLayouts.DefinitionEntryIterator* IncrementVbIterator(NativeLayouts.DefinitionEntryIterator* iterator)
+    internal static unsafe NativeLayouts.DefinitionEntryIterator* IncrementDefinitionEntryIterator(NativeLayouts.DefinitionEntryIterator* iterator)
     {
         *(byte**)iterator += 16;
         return iterator;
     }
 
-    internal static unsafe IfcDB.Definition* GetVbDefinition(NativeLayouts.DefinitionEntryIterator* iterator)
+    internal static unsafe IfcDB.Definition* GetDefinition(NativeLayouts.DefinitionEntryIterator* iterator)
     {
         return *(IfcDB.Definition**)iterator;
     }
@@ -1249,18 +1244,18 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe NativeLayouts.NamedValueIterator* CopyVpTo(NativeLayouts.NamedValueList* source, NativeLayouts.NamedValueIterator* target)
+    internal static unsafe NativeLayouts.NamedValueIterator* CopyNamedValueListTo(NativeLayouts.NamedValueList* source, NativeLayouts.NamedValueIterator* target)
     {
         *(void**)target = *(void**)source;
         return target;
     }
 
-    internal static unsafe void ClearVpContainer(NativeLayouts.NamedValueList* container)
+    internal static unsafe void ClearNamedValueList(NativeLayouts.NamedValueList* container)
     {
         DestroyVpContainer(container);
     }
 
-    internal static unsafe NativeLayouts.EighthListIterator* CopyVrTo(NativeLayouts.EighthListHandle* source, NativeLayouts.EighthListIterator* target)
+    internal static unsafe NativeLayouts.EighthListIterator* CopyEighthListHandleTo(NativeLayouts.EighthListHandle* source, NativeLayouts.EighthListIterator* target)
     {
         *(void**)target = *(void**)source;
         return target;
@@ -1273,43 +1268,43 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualVvIterator(NativeLayouts.CurveSegmentIterator* iterator, NativeLayouts.CurveSegmentIterator* _Right)
+    internal static unsafe bool IsNotEqualCurveSegmentIterator(NativeLayouts.CurveSegmentIterator* iterator, NativeLayouts.CurveSegmentIterator* _Right)
     {
         // Returns true when the two segment iterators differ.
         return *(void**)iterator != *(void**)_Right;
     }
 
-    internal static unsafe NativeLayouts.CurveSegmentIterator* IncrementVvIterator(NativeLayouts.CurveSegmentIterator* iterator)
+    internal static unsafe NativeLayouts.CurveSegmentIterator* IncrementCurveSegmentIterator(NativeLayouts.CurveSegmentIterator* iterator)
     {
         *(byte**)iterator += 8;
         return iterator;
     }
 
-    internal static unsafe IfcDB.CurveSegment** GetVvCurveSegments(NativeLayouts.CurveSegmentIterator* iterator)
+    internal static unsafe IfcDB.CurveSegment** GetCurveSegments(NativeLayouts.CurveSegmentIterator* iterator)
     {
         return *(IfcDB.CurveSegment***)iterator;
     }
 
-    internal static unsafe NativeLayouts.CurveSegmentIterator* CopyVwTo(NativeLayouts.CurveSegmentList* source, NativeLayouts.CurveSegmentIterator* target)
+    internal static unsafe NativeLayouts.CurveSegmentIterator* CopyCurveSegmentListTo(NativeLayouts.CurveSegmentList* source, NativeLayouts.CurveSegmentIterator* target)
     {
         *(void**)target = *(void**)source;
         return target;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualScIterator(NativeLayouts.PolygonalFaceIteratorBase* iterator, NativeLayouts.PolygonalFaceIteratorBase* _Right)
+    internal static unsafe bool IsNotEqualPolygonalFaceIterator(NativeLayouts.PolygonalFaceIteratorBase* iterator, NativeLayouts.PolygonalFaceIteratorBase* _Right)
     {
         // Returns true when the two face iterators differ.
         return *(void**)iterator != *(void**)_Right;
     }
 
-    internal static unsafe NativeLayouts.PolygonalFaceIterator* IncrementVxIterator(NativeLayouts.PolygonalFaceIterator* iterator)
+    internal static unsafe NativeLayouts.PolygonalFaceIterator* IncrementPolygonalFaceIterator(NativeLayouts.PolygonalFaceIterator* iterator)
     {
         *(byte**)iterator += 8;
         return iterator;
     }
 
-    internal static unsafe IfcDB.IndexedPolygonalFace** GetVxFaces(NativeLayouts.PolygonalFaceIterator* iterator)
+    internal static unsafe IfcDB.IndexedPolygonalFace** GetPolygonalFaces(NativeLayouts.PolygonalFaceIterator* iterator)
     {
         return *(IfcDB.IndexedPolygonalFace***)iterator;
     }
@@ -1326,19 +1321,19 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualVzIterator(NativeLayouts.BufferIteratorBase* iterator, NativeLayouts.BufferIteratorBase* _Right)
+    internal static unsafe bool IsNotEqualBufferIterator(NativeLayouts.BufferIteratorBase* iterator, NativeLayouts.BufferIteratorBase* _Right)
     {
         // Returns true when the two buffer iterators differ.
         return *(void**)iterator != *(void**)_Right;
     }
 
-    internal static unsafe NativeLayouts.BufferIterator* IncrementWaIterator(NativeLayouts.BufferIterator* iterator)
+    internal static unsafe NativeLayouts.BufferIterator* IncrementBufferIterator(NativeLayouts.BufferIterator* iterator)
     {
         *(byte**)iterator += 24;
         return iterator;
     }
 
-    internal static unsafe NativeLayouts.NativeBlock114* GetWaBuffer(NativeLayouts.BufferIterator* iterator)
+    internal static unsafe NativeLayouts.NativeBlock114* GetBuffer(NativeLayouts.BufferIterator* iterator)
     {
         return *(NativeLayouts.NativeBlock114**)iterator;
     }
@@ -1350,13 +1345,13 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualSdIterator(NativeLayouts.CompactIteratorBase* iterator, NativeLayouts.CompactIteratorBase* _Right)
+    internal static unsafe bool IsNotEqualCompactIterator(NativeLayouts.CompactIteratorBase* iterator, NativeLayouts.CompactIteratorBase* _Right)
     {
         // Returns true when the two compact iterators differ.
         return *(void**)iterator != *(void**)_Right;
     }
 
-    internal static unsafe NativeLayouts.CompactIterator* IncrementWcIterator(NativeLayouts.CompactIterator* iterator)
+    internal static unsafe NativeLayouts.CompactIterator* IncrementCompactIterator(NativeLayouts.CompactIterator* iterator)
     {
         *(byte**)iterator += 12;
         return iterator;
