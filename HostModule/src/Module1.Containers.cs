@@ -50,12 +50,12 @@ internal partial class Module1
 		}
 		// The feature-level setter sbn is tried first. pcf, which also receives the document, runs
 		// only when sbn reports failure.
-		bool flag = sbn(pFeature, attributeType, attributeName, attributeValue);
-		if (!flag)
+		bool isSet = sbn(pFeature, attributeType, attributeName, attributeValue);
+		if (!isSet)
 		{
-			flag = pcf(doc, pFeature, attributeType, attributeName, attributeValue);
+			isSet = pcf(doc, pFeature, attributeType, attributeName, attributeValue);
 		}
-		return flag;
+		return isSet;
 	}
 	internal static unsafe void ReleaseMasterDocMembers(CMasterDoc* doc)
 	{
@@ -281,7 +281,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void FreeNode(Block16_38* container, aso* _Pnode)
 	{
-		khe((void*)_Pnode, 1uL, 56uL);
+		khe(_Pnode, 1uL, 56uL);
 	}
 	internal static unsafe asp* CopyAsp(aoy* source, asp* destination)
 	{
@@ -290,7 +290,7 @@ internal partial class Module1
 	}
 	internal static unsafe void FreeNode(Block16_39* container, asq* _Pnode)
 	{
-		khe((void*)_Pnode, 1uL, 72uL);
+		khe(_Pnode, 1uL, 72uL);
 	}
 	internal static unsafe asr* CopyAsr(aoz* source, asr* destination)
 	{
@@ -309,7 +309,7 @@ internal partial class Module1
 	}
 	internal static unsafe void FreeNode(Block16_47* container, asx* _Pnode)
 	{
-		khe((void*)_Pnode, 1uL, 152uL);
+		khe(_Pnode, 1uL, 152uL);
 	}
 	internal static unsafe asy* CopyAsy(ape* source, asy* destination)
 	{
@@ -318,7 +318,7 @@ internal partial class Module1
 	}
 	internal static unsafe void FreeNode(Block16_65* container, asz* _Pnode)
 	{
-		khe((void*)_Pnode, 1uL, 72uL);
+		khe(_Pnode, 1uL, 72uL);
 	}
 	internal static unsafe ata* CopyAta(apf* source, ata* destination)
 	{
@@ -413,15 +413,14 @@ internal partial class Module1
 	}
 	internal static unsafe void FreeNode(Block16_49* container, auu* _Pnode)
 	{
-		khe((void*)_Pnode, 1uL, 80uL);
+		khe(_Pnode, 1uL, 80uL);
 	}
 	/// <summary>
 	/// Returns an empty tag, and updater is not read.
 	/// </summary>
 	internal static unsafe boost.signals2.detail.value_tag GetValueTag(ProgressBarUpdater* updater)
 	{
-		boost.signals2.detail.value_tag result = default(boost.signals2.detail.value_tag);
-		return result;
+		return default(boost.signals2.detail.value_tag);
 	}
 	/// <summary>
 	/// Returns the updater unchanged. The tag only selects this overload.
@@ -440,9 +439,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe cBrowserNotifyEx.tItemState* CopyItemStates(cBrowserNotifyEx.tItemState* _First, cBrowserNotifyEx.tItemState* _Last, cBrowserNotifyEx.tItemState* _Dest, arr* _Al)
 	{
-		_Any_tag result = default(_Any_tag);
-		_General_ptr_iterator_tag result2 = default(_General_ptr_iterator_tag);
-		return pvn(_First, _Last, _Dest, _Al, result2, result);
+		return pvn(_First, _Last, _Dest, _Al, default(_General_ptr_iterator_tag), default(_Any_tag));
 	}
 	internal static unsafe awi* SetItemType(awi* target, atr* itemType)
 	{
@@ -526,8 +523,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe ATL.CTime* GetCurrentTime(ATL.CTime* time)
 	{
-		long val = _time64(null);
-		*(long*)time = val;
+		*(long*)time = _time64(null);
 		return time;
 	}
 	/// <summary>
@@ -543,9 +539,7 @@ internal partial class Module1
 	}
 	internal static unsafe ahx* CopyAhxRange(ahx* _First, ahx* _Last, ahx* _Dest, ahw* _Al)
 	{
-		_Any_tag result = default(_Any_tag);
-		_General_ptr_iterator_tag result2 = default(_General_ptr_iterator_tag);
-		return qbh(_First, _Last, _Dest, _Al, result2, result);
+		return qbh(_First, _Last, _Dest, _Al, default(_General_ptr_iterator_tag), default(_Any_tag));
 	}
 	internal static unsafe aid* CopyAid(NativeBlock096* source, aid* destination)
 	{
@@ -565,30 +559,29 @@ internal partial class Module1
 		qby(self);
 	}
 	/// <summary>
-	/// Allocates the 1056-byte document block and runs qcp on it. The flag is set only after qcp
+	/// Allocates the 1056-byte document block and runs qcp on it. constructed is set only after qcp
 	/// returns, so if qcp throws, the finally block hands the raw block to FreeBlock rather than
-	/// leaking it. If the flag were not set before a return, a fully built document would be freed.
+	/// leaking it. If constructed were not set before a return, a fully built document would be freed.
 	/// A failed allocation returns null without constructing anything.
 	/// </summary>
 	internal static unsafe CObject* CreateGmlExplorerDoc()
 	{
 		CGmlExplorerDoc* ptr = (CGmlExplorerDoc*)@new(1056uL);
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			if (ptr != null)
 			{
 				CGmlExplorerDoc* result = qcp(ptr);
-				flag = true;
+				constructed = true;
 				return (CObject*)result;
 			}
-			CGmlExplorerDoc* result2 = null;
-			flag = true;
-			return (CObject*)result2;
+			constructed = true;
+			return null;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeBlock), ptr);
 			}
@@ -630,28 +623,27 @@ internal partial class Module1
 		return destination;
 	}
 	/// <summary>
-	/// Follows the same pattern as CreateGmlExplorerDoc, with a 1064-byte block and qfi. The flag
+	/// Follows the same pattern as CreateGmlExplorerDoc, with a 1064-byte block and qfi. constructed
 	/// must be set before each return, or a constructed view would be freed.
 	/// </summary>
 	internal static unsafe CObject* CreateGmlExplorerView()
 	{
 		CGmlExplorerView* ptr = (CGmlExplorerView*)@new(1064uL);
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			if (ptr != null)
 			{
 				CGmlExplorerView* result = qfi(ptr);
-				flag = true;
+				constructed = true;
 				return (CObject*)result;
 			}
-			CGmlExplorerView* result2 = null;
-			flag = true;
-			return (CObject*)result2;
+			constructed = true;
+			return null;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeBlock), ptr);
 			}
@@ -745,8 +737,7 @@ internal partial class Module1
 		if (self != _Right)
 		{
 			plj(self);
-			Block16_23._Copy_tag result = default(Block16_23._Copy_tag);
-			prr(self, _Right, result);
+			prr(self, _Right, default(Block16_23._Copy_tag));
 		}
 		return self;
 	}
@@ -763,8 +754,7 @@ internal partial class Module1
 		if (self != _Right)
 		{
 			qlq(self);
-			Block16_22._Copy_tag result = default(Block16_22._Copy_tag);
-			qnx(self, _Right, result);
+			qnx(self, _Right, default(Block16_22._Copy_tag));
 		}
 		return self;
 	}
@@ -774,7 +764,7 @@ internal partial class Module1
 	}
 	internal static unsafe void FreeNode(Block16_88* container, azw* _Pnode)
 	{
-		khe((void*)_Pnode, 1uL, 120uL);
+		khe(_Pnode, 1uL, 120uL);
 	}
 	internal static unsafe ayz* CopyAyz(Block16_21* source, ayz* destination)
 	{
@@ -783,7 +773,7 @@ internal partial class Module1
 	}
 	internal static unsafe void FreeNode(Block16_94* container, azy* _Pnode)
 	{
-		khe((void*)_Pnode, 1uL, 72uL);
+		khe(_Pnode, 1uL, 72uL);
 	}
 	internal static unsafe azc* CopyAzc(Block16_27* source, azc* destination)
 	{
@@ -792,19 +782,19 @@ internal partial class Module1
 	}
 	internal static unsafe void FreeNode(Block16_37* container, azs* _Pnode)
 	{
-		khe((void*)_Pnode, 1uL, 72uL);
+		khe(_Pnode, 1uL, 72uL);
 	}
 	internal static unsafe void FreeNode(Block16_67* container, azu* _Pnode)
 	{
-		khe((void*)_Pnode, 1uL, 72uL);
+		khe(_Pnode, 1uL, 72uL);
 	}
 	internal static unsafe void FreeNode(Block16_86* container, axr* _Pnode)
 	{
-		khe((void*)_Pnode, 1uL, 72uL);
+		khe(_Pnode, 1uL, 72uL);
 	}
 	internal static unsafe void FreeNode(Block16_96* container, bag* _Pnode)
 	{
-		khe((void*)_Pnode, 1uL, 48uL);
+		khe(_Pnode, 1uL, 48uL);
 	}
 	internal static unsafe azo* CopyAzo(Block16_29* source, azo* destination)
 	{
@@ -831,24 +821,24 @@ internal partial class Module1
 	internal static unsafe void CreateNodeWithColor(bar* builder)
 	{
 		NodeWithColor* ptr = (NodeWithColor*)@new(80uL);
-		bool flag = false;
+		bool constructed = false;
 		NodeWithColor* p;
 		try
 		{
 			if (ptr != null)
 			{
 				p = qsl(ptr, _Node_type._N_class, _Node_flags._Fl_none);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				p = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				delete(ptr, 80uL);
 			}
@@ -862,24 +852,24 @@ internal partial class Module1
 	internal static unsafe void CreateNodeHeader(bar* builder)
 	{
 		NodeHeader* ptr = (NodeHeader*)@new(48uL);
-		bool flag = false;
+		bool constructed = false;
 		NodeHeader* p;
 		try
 		{
 			if (ptr != null)
 			{
 				p = qsb(ptr, _Node_flags._Fl_none);
-				flag = true;
+				constructed = true;
 			}
 			else
 			{
 				p = null;
-				flag = true;
+				constructed = true;
 			}
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				delete(ptr, 48uL);
 			}
@@ -930,9 +920,7 @@ internal partial class Module1
 	}
 	internal static unsafe aip._Grp_t* CopyGroupRange(aip._Grp_t* _First, aip._Grp_t* _Last, aip._Grp_t* _Dest, aiw* _Al)
 	{
-		_Any_tag result = default(_Any_tag);
-		_General_ptr_iterator_tag result2 = default(_General_ptr_iterator_tag);
-		return qua(_First, _Last, _Dest, _Al, result2, result);
+		return qua(_First, _Last, _Dest, _Al, default(_General_ptr_iterator_tag), default(_Any_tag));
 	}
 	internal static unsafe void ReleaseAgn(NativeBlock090* self)
 	{
@@ -957,9 +945,7 @@ internal partial class Module1
 	}
 	internal static unsafe aip._Grp_t* CopyGroupRangeAlt(aip._Grp_t* _First, aip._Grp_t* _Last, aip._Grp_t* _Dest, aiw* _Al)
 	{
-		_Any_tag result = default(_Any_tag);
-		_General_ptr_iterator_tag result2 = default(_General_ptr_iterator_tag);
-		return qvs(_First, _Last, _Dest, _Al, result2, result);
+		return qvs(_First, _Last, _Dest, _Al, default(_General_ptr_iterator_tag), default(_Any_tag));
 	}
 	internal static unsafe void ReleaseAgk(NativeBlock108* self)
 	{

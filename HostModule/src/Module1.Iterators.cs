@@ -542,20 +542,18 @@ internal unsafe partial class Module1
     /// </summary>
     internal static NativeLayouts.Block16_34* AssignBk(NativeLayouts.Block16_34* self, NativeLayouts.Block16_34* _Right)
     {
-        if ((nint)self != (nint)_Right) {
+        if (self != _Right) {
             ncs(self);
-            NativeLayouts.Block16_34._Copy_tag tag;
-            ncx(self, _Right, tag);
+            ncx(self, _Right, default(NativeLayouts.Block16_34._Copy_tag));
         }
         return self;
     }
 
     internal static NativeLayouts.Block16_36* AssignBi(NativeLayouts.Block16_36* self, NativeLayouts.Block16_36* _Right)
     {
-        if ((nint)self != (nint)_Right) {
+        if (self != _Right) {
             kng(self);
-            NativeLayouts.Block16_36._Copy_tag tag;
-            ndc(self, _Right, tag);
+            ndc(self, _Right, default(NativeLayouts.Block16_36._Copy_tag));
         }
         return self;
     }
@@ -571,7 +569,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// The list argument is not used. Only the node is freed, with a size of 1168 bytes.
     /// </summary>
-    internal static void FreeYnNode(NativeLayouts.Block16_70* list, NativeLayouts.zz* _Pnode) => khe((void*)(_Pnode), 1, 1168);
+    internal static void FreeYnNode(NativeLayouts.Block16_70* list, NativeLayouts.zz* _Pnode) => khe(_Pnode, 1, 1168);
 
     internal static void FreeYn(NativeLayouts.Block16_70* block) => khe((void*)*(long*)block, 1, 1168);
 
@@ -606,10 +604,9 @@ internal unsafe partial class Module1
 
     internal static NativeLayouts.Block16_03* AssignBg(NativeLayouts.Block16_03* self, NativeLayouts.Block16_03* _Right)
     {
-        if ((nint)self != (nint)_Right) {
+        if (self != _Right) {
             ngf(self);
-            NativeLayouts.Block16_03._Copy_tag tag;
-            nlf(self, _Right, tag);
+            nlf(self, _Right, default(NativeLayouts.Block16_03._Copy_tag));
         }
         return self;
     }

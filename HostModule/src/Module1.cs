@@ -224,9 +224,8 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.TreeInsertResult* EmplaceWithValue(NativeLayouts.Block16_36* tree, NativeLayouts.TreeInsertResult* result, NativeLayouts.NativeString* _Val)
     {
-        NativeLayouts._Nil nil = default(NativeLayouts._Nil);
         // Inserts _Val with no position hint. The result receives the tree's insert outcome.
-        InsertWithoutHint(tree, result, false, _Val, nil);
+        InsertWithoutHint(tree, result, false, _Val, default(NativeLayouts._Nil));
         return result;
     }
 
@@ -721,8 +720,7 @@ internal partial class Module1
             // are not leaked.
             TidyBmContainer(target);
             // The default copy tag selects the copy overload of CopyBmContents.
-            NativeLayouts.Block16_18._Copy_tag tag = default(NativeLayouts.Block16_18._Copy_tag);
-            CopyBmContents(target, _Right, tag);
+            CopyBmContents(target, _Right, default(NativeLayouts.Block16_18._Copy_tag));
         }
 
         return target;
@@ -993,8 +991,7 @@ internal partial class Module1
         if (target != _Right)
         {
             TidyHoContainer(target);
-            NativeLayouts.Block16_15._Copy_tag tag = default(NativeLayouts.Block16_15._Copy_tag);
-            CopyHoContents(target, _Right, tag);
+            CopyHoContents(target, _Right, default(NativeLayouts.Block16_15._Copy_tag));
         }
         return target;
     }
