@@ -365,11 +365,11 @@ namespace garriren.BCF_REST_API.REST
 
             // Carry out POST request
             Perform_POST OAuthRegistrationRequest = new Perform_POST(AuthenticationInformation.oauth2_dynamic_client_reg_url, client_registration.CreateJSON()); 
-            dynRegClient_GET UnparsedResponse = dynRegClient_GET.CreateFromJSON(OAuthRegistrationRequest.ResponseString()); 
+            dynRegClient_GET RegisteredClient = dynRegClient_GET.CreateFromJSON(OAuthRegistrationRequest.ResponseString()); 
 
             // Store the credentials
-            ClientIdentifier = UnparsedResponse.client_id;
-            ClientSecret = UnparsedResponse.client_secret;
+            ClientIdentifier = RegisteredClient.client_id;
+            ClientSecret = RegisteredClient.client_secret;
         }
 
         #endregion
@@ -756,9 +756,9 @@ namespace garriren.BCF_REST_API.REST
             {
                 // Encode the credentials in Base64 for HTTP Basic Authentication
                 string CredentialsString = HTTPBasicCredentials[0] + ":" + HTTPBasicCredentials[1];
-                var RawCredentialsString = System.Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(CredentialsString));
+                var EncodedCredentialsString = System.Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(CredentialsString));
 
-                Request.Headers["Authorization"] = "Basic " + RawCredentialsString;
+                Request.Headers["Authorization"] = "Basic " + EncodedCredentialsString;
             }
 
             // Attempt the request
@@ -1020,9 +1020,9 @@ namespace garriren.BCF_REST_API.REST
                 {
                     // Encode the credentials in Base64 for HTTP Basic Authentication
                     string CredentialsString = HTTPBasicCredentials[0] + ":" + HTTPBasicCredentials[1];
-                    var RawCredentialsString = System.Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(CredentialsString));
+                    var EncodedCredentialsString = System.Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(CredentialsString));
 
-                    Request.Headers["Authorization"] = "Basic " + RawCredentialsString;
+                    Request.Headers["Authorization"] = "Basic " + EncodedCredentialsString;
                 }
                 #endregion
 
